@@ -1,6 +1,4 @@
-using Editor.Domain.Bll.Common;
 using System.ComponentModel;
-using Editor.Domain.Bll;
 using System.Windows;
 
 namespace Editor.Domain.Common
@@ -102,7 +100,7 @@ namespace Editor.Domain.Common
         /// <summary>
         /// 调控方向
         /// </summary>
-        public PriceStepDirection Direction = PriceStepDirection.No;
+        public PriceStepDirection Direction = PriceStepDirection.None;
         /// <summary>
         /// 调控上限
         /// </summary>
@@ -114,7 +112,7 @@ namespace Editor.Domain.Common
         /// <summary>
         /// 调控单位
         /// </summary>
-        public PriceUnit Unit = PriceUnit.Default;
+        public PriceUnit Unit = PriceUnit.None;
         /// <summary>
         /// 调控值
         /// </summary>

@@ -1,11 +1,10 @@
-using System.Data.SqlClient;
 
 namespace Editor.Domain.EditorDB
 {
     /// <summary>
-    /// Adds no members, so every field and behavior comes from Editor.Model.JW_KeywordRpt.
+    /// Adds no members, so every field and behavior comes from JW_KeywordRpt.
     /// </summary>
-    public class MKeywordRpt : Editor.Model.JW_KeywordRpt
+    public class MKeywordRpt : JW_KeywordRpt
     {
     }
 }

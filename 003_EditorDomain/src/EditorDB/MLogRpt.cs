@@ -1,11 +1,10 @@
-using System.Data.SqlClient;
 
 namespace Editor.Domain.EditorDB
 {
     /// <summary>
-    /// Declares nothing itself; all state and behavior are inherited from Editor.Model.JW_LogRpt.
+    /// Declares nothing itself; all state and behavior are inherited from JW_LogRpt.
     /// </summary>
-    public class MLogRpt : Editor.Model.JW_LogRpt
+    public class MLogRpt : JW_LogRpt
     {
     }
 }

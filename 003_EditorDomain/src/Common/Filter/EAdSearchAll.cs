@@ -524,16 +524,9 @@ namespace Editor.Domain.Common.Filter
         SBaSubpathH12,
         [AttachSearchColumnDataAttributes("JW_SeniorBanner", SearchColumnValueType.String, "SubpathUrl2", "子链2网址")]
         SBaSubpathUrl2,
-        /// <summary>
-        /// This label is the same as the one two members above, so the UI shows two identical
-        /// entries that read different columns.
-        /// </summary>
-        [AttachSearchColumnDataAttributes("JW_SeniorBanner", SearchColumnValueType.String, "SubpathH13", "子链2")]
+        [AttachSearchColumnDataAttributes("JW_SeniorBanner", SearchColumnValueType.String, "SubpathH13", "子链3")]
         SBaSubpathH13,
-        /// <summary>
-        /// This label is also shared with an earlier member; the column here is SubpathUrl3.
-        /// </summary>
-        [AttachSearchColumnDataAttributes("JW_SeniorBanner", SearchColumnValueType.String, "SubpathUrl3", "子链2网址")]
+        [AttachSearchColumnDataAttributes("JW_SeniorBanner", SearchColumnValueType.String, "SubpathUrl3", "子链3网址")]
         SBaSubpathUrl3,
         [AttachSearchColumnDataAttributes("JW_SeniorBanner", SearchColumnValueType.Int, "OnlineStatus", "状态")]
         SBaOnlineStatus,

@@ -1,4 +1,3 @@
-using Editor.Domain.Logger;
 
 namespace Editor.Domain.Common.TaskQueue
 {

@@ -1,16 +1,6 @@
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using Editor.Domain.CommEnum;
-using Editor.Domain.Configs;
-using Editor.Domain.ConfigType;
-using Editor.Domain.Configs.Json.Maps;
-using Editor.Domain.File;
-using Editor.Domain.Info;
-using Editor.Domain.info;
-using Editor.Domain.Tool;
-using Editor.Domain.Tool.MemoryManager;
-using Editor.Domain.Util;
-using Privonex.MainSDK.tools;
 
 namespace Editor.Domain.Common.Upload
 {
