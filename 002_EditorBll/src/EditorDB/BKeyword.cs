@@ -219,15 +219,15 @@ namespace Editor.BLL.EditorDB
 					aSource.ID = 0;
 					aSource.ConflictsStatus = 0; 
 					aSource.RepeatStatus = 0; 
-					aSource.OnlineStatus = EOnlineStatus.Wait;
+					aSource.OnlineStatus = EOnlineStatus.None;
 					aSource.LocalStatus = string.Empty;
 					// Tag and TagBak, like Pause and PauseBak, are set equal so the new keyword
 					// starts with no difference from its backup values.
-					aSource.Tag = ETagType.Normal;
-					aSource.TagBak = ETagType.Normal;
+					aSource.Tag = ETagType.Default;
+					aSource.TagBak = ETagType.Default;
 					// New keywords start paused in both the current and backup values.
-					aSource.Pause = EPause.True;
-					aSource.PauseBak = EPause.True;
+					aSource.Pause = EPause.pause;
+					aSource.PauseBak = EPause.pause;
 					aSource.Quality = 0; 
 					aSource.Reason = string.Empty;
 					// Local clock time, not UTC, is stored as the last update.
@@ -235,7 +235,7 @@ namespace Editor.BLL.EditorDB
 					aSource.Rank = string.Empty;
 					aSource.RankTime = 0;
 					aSource.RankRegion = string.Empty;
-					aSource.Tab = 0;
+					aSource.Tabs = 0;
 				}
 			}
 			catch (Exception ex)

@@ -9,7 +9,7 @@ using log4net.Layout;
 
 namespace Pro.Common
 {
-    public class LogPrinter
+    public partial class LogPrinter
     {
         public static readonly LogPrinter Default = new LogPrinter();
 

@@ -4,7 +4,6 @@ using Editor.Domain.Common;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
-using Editor.Domain.Error.InternalType;
 using Pro.Common;
 using System;
 

@@ -1,0 +1,6 @@
+namespace Editor.BLL.ImportExport.Import
+{
+    public class ImportColumnItem
+    {
+    }
+}
