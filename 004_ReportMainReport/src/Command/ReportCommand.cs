@@ -13,7 +13,7 @@ using CsvHelper;
 using Microsoft.Win32;
 using Pro.Common;
 using Report.Bll;
-using Report.Bll.BLLManager;
+using static Report.Bll.BLLManager;
 using Report.Bll.Export;
 using Report.Bll.GroupReport;
 using Report.Bll.InvalidClickReport;
@@ -26,7 +26,6 @@ using Report.Bll.ReportDownload;
 using Report.Bll.TemplateReport;
 using Report.BLL.Report;
 using Report.ExControls.Windows;
-using Report.MainReport.Common;
 using Report.MainReport.Config;
 using Report.MainReport.CustomProgressBar;
 using Report.MainReport.Log;
@@ -103,7 +102,7 @@ namespace Report.MainReport.Command
                 var diffDays = (DateTime.Now.Date - reportFileFilter.StartDate.Date).Days;
                 if (diffDays > 90)
                 {
-                    MessageDialog.Show("在线查看仅支持最近3年的报表，如果需查看老报表，请先下载历史报表到本地，然后从本地查看", "提示");
+                    MessageDialog.Show("在线查看仅支持最近90天的报表，如果需查看老报表，请先下载历史报表到本地，然后从本地查看", "提示");
                     return false;
                 }
 
@@ -288,7 +287,7 @@ namespace Report.MainReport.Command
                     var diffDays = (DateTime.Now.AddDays(-1).Date - reportFileFilter.StartDate.Date).Days;
                     if (diffDays > 90)
                     {
-                        MessageDialog.Show("城域报表仅支持最近2个月的报表下载，如果需下载老报表，请先下载历史报表到本地，然后从本地查看", "提示");
+                        MessageDialog.Show("搜索词报表仅支持最近90天的报表下载，如果需下载老报表，请先下载历史报表到本地，然后从本地查看", "提示");
                         return false;
                     }
                 }
@@ -299,7 +298,7 @@ namespace Report.MainReport.Command
                     // day.
                     if (reportFileFilter.StartDate.Date < DateTime.Now.AddMonths(-3).Date)
                     {
-                        MessageDialog.Show("省域报表仅支持最近3个月的报表下载，如果需下载老报表，请先下载历史报表到本地，然后从本地查看", "提示");
+                        MessageDialog.Show("城域报表仅支持最近3个月的报表下载，如果需下载老报表，请先下载历史报表到本地，然后从本地查看", "提示");
                         return false;
                     }
                 }
@@ -434,6 +433,7 @@ namespace Report.MainReport.Command
                                     new TemplateReportManage(b).Download(reportFileFilter.StartDate, reportFileFilter.EndDate, 126);
                                     break;
                                 default:
+                                    new TemplateReportManage(b).Download(reportFileFilter.StartDate, reportFileFilter.EndDate, (int)reportFileFilter.templateMold);
                                     break;
                             }
                             break;
@@ -640,7 +640,7 @@ namespace Report.MainReport.Command
                         if (MessageDialog.Show("导出报表成功，要打开报表页面？", "提示", MessageBoxButton.YesNo) == MessageBoxResult.Yes)
                         {
                             // This opens the file with the shell's default handler for .csv.
-                            System.Diagnostics.Process.Start(FilePath);
+                            System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(FilePath) { UseShellExecute = true });
                         }
                     });
                 }
@@ -1025,7 +1025,7 @@ namespace Report.MainReport.Command
                     foreach (List<long> subIDs in TaskSplitHelper<long>.SplitCollectionsByPer(IDs, ReportConfig.TaskCount))
                     {
                         if (filter.IsSingleDay)
-                            BQueryword.GetDataReader(BLLFactory.Queryword.OldGetSelectCommand(conn, null, subIDs, null, null, null,
+                            BQueryword.GetDataReader(BLLFactory.Queryword.OldGetSelectCommand(conn, filter, subIDs, null, null, null,
                                 DataGridConfig.Queryword.GridShowColumns.ToArray()), _querywordReader =>
                                 {
                                     while (_querywordReader.Read())

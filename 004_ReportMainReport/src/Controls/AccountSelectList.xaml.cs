@@ -57,7 +57,7 @@ namespace Report.MainReport.Controls
             }
             catch (Exception ex)
             {
-                Model.Log.MyLog.Log.Print.Error(CommonStrings.Tip_InterfaceDataErrorTip, ex);
+                global::Report.Model.Log.MyLog.Log.Print.Error(CommonStrings.Tip_InterfaceDataErrorTip, ex);
             }
         }
       
@@ -86,7 +86,7 @@ namespace Report.MainReport.Controls
 
                     // Secondary key only decides order among items with the same Common value, so
                     // frequently-used accounts stay grouped first and each group is sorted by ID.
-                    SortDescription sd = new SortDescription("AccountID", ListSortDirection.Ascending);
+                    SortDescription sd = new SortDescription("AccounID", ListSortDirection.Ascending);
 
                     System.ComponentModel.ICollectionView dataView = System.Windows.Data.CollectionViewSource.GetDefaultView(ListBox_Account.ItemsSource);
 
@@ -102,7 +102,7 @@ namespace Report.MainReport.Controls
             }
             catch (Exception ex)
             {
-                Model.Log.MyLog.Log.Print.Error(ex);
+                global::Report.Model.Log.MyLog.Log.Print.Error(ex);
             }
         }
 
@@ -143,7 +143,7 @@ namespace Report.MainReport.Controls
             }
             catch (Exception ex)
             {
-                Model.Log.MyLog.Log.Print.Error(CommonStrings.Tip_InterfaceDataErrorTip, ex);
+                global::Report.Model.Log.MyLog.Log.Print.Error(CommonStrings.Tip_InterfaceDataErrorTip, ex);
             }
         }
         /// <summary>
@@ -246,7 +246,7 @@ namespace Report.MainReport.Controls
             }
             catch (Exception ex)
             {
-                Model.Log.MyLog.Log.Print.Error(CommonStrings.Tip_InterfaceDataErrorTip, ex);
+                global::Report.Model.Log.MyLog.Log.Print.Error(CommonStrings.Tip_InterfaceDataErrorTip, ex);
             }
         }
     }

@@ -47,7 +47,7 @@ namespace Report.MainReport.Controls
             try
             {
                 // The same attached value fills both placeholders of the message format.
-                this.TextBlock_Desc.Text = string.Format(Model.Common.CommonStrings.DateRangeLimitMessage,DateType.GetAttachBinderData(), DateType.GetAttachBinderData());
+                this.TextBlock_Desc.Text = string.Format(CommonStrings.DateRangeLimitMessage,DateType.GetAttachBinderData(), DateType.GetAttachBinderData());
                 this.Button_Add.Click += new RoutedEventHandler(Button_Add_Click);
                 this.Button_OK.Click += new RoutedEventHandler(Button_OK_Click);
 
@@ -106,7 +106,7 @@ namespace Report.MainReport.Controls
                 }
                 else
                 {
-                    System.Diagnostics.Process.Start(strUrl);
+                    System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(strUrl) { UseShellExecute = true });
                 }
 
             }

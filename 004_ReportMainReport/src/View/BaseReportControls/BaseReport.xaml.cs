@@ -12,7 +12,6 @@ using Report.MainReport.Controls;
 using Report.MainReport.Manage;
 using Report.ExControls.Windows;
 using Pro.PlatformShenma;
-using Report.DataInterface.RegionShenma;
 using Report.ExControls.Controls.Date;
 
 namespace Report.MainReport.View.BaseReportControls
@@ -351,7 +350,7 @@ namespace Report.MainReport.View.BaseReportControls
                     tmpRB.Visibility = System.Windows.Visibility.Visible;
                     tmpRB.IsChecked = false;
                     string tmp = tmpRB.Name;
-                    if (names != null || names.Count > 0)
+                    if (names != null && names.Count > 0)
                     {
                         foreach (var item in names)
                         {
@@ -532,15 +531,15 @@ namespace Report.MainReport.View.BaseReportControls
                         {
                             case "SumDays":
                                 {
-                                    // 汇总 (SumDays) sets isSingleReport to true.
-                                    isSingleReport = true;
+                                    // 汇总 (SumDays) sets isSingleReport to false (summed).
+                                    isSingleReport = false;
                                     break;
                                 }
                             case "SingleDays":
                                 {
-                                    // 分日 (SingleDays) sets it to false. If neither is checked, the
+                                    // 分日 (SingleDays) sets it to true (per day). If neither is checked, the
                                     // previous value stays.
-                                    isSingleReport = false;
+                                    isSingleReport = true;
                                     break;
                                 }
                             default:
