@@ -2,11 +2,7 @@ using Editor.BLL.SoloAssistantBLL;
 using Editor.Domain.Common;
 using Editor.Domain.Common.TaskQueue;
 using Editor.Domain.CommEnum;
-using Editor.Domain.Interface;
-using Jwsem.Tracking.Agency;
 using Pro.ExControls.Windows;
-using Pro.UIComponent.Window;
-using Pro.UIControl.ToolTipControl;
 using System;
 using System.Collections.Generic;
 using System.Windows;
@@ -201,12 +197,12 @@ namespace Editor.Application.Center
                     }
                     else
                     {
-                        if (aState.TaskCancel)
+                        if (aState == null || aState.TaskCancel)
                         {
                             return;
                         }
-                        // A null state reaches this branch and throws on TaskCancel; the exception
-                        // is caught and logged.
+                        // A null state reaches this branch and does nothing; a null parameter clears
+                        // the view.
                         this.ToClearCenterActual();
                     }
                 }

@@ -8,7 +8,6 @@ using System.Windows.Input;
 using Editor.Application.CustomControls.CustomDataGrid;
 using Editor.BLL;
 using Editor.Domain.Common;
-using Jwsem.MainSDK.ValueObject;
 using Pro.Common;
 using Editor.BLL.EditorDB;
 
@@ -127,7 +126,7 @@ namespace Editor.Application.CheckRankWin
             {
                 // The button in a row does not select that row, so this opens whichever row is
                 // currently selected, and with none selected nothing opens.
-                MPlanDefRegion selectedItem = this.DataGrid_Plan.SelectedItem as MPlanDefRegion;
+                MPlanDefRegion selectedItem = ((FrameworkElement)sender).DataContext as MPlanDefRegion;
 
                 if (selectedItem == null)
                 {
@@ -414,7 +413,7 @@ namespace Editor.Application.CheckRankWin
                     // Unlike GetPlansRegion, a null result here is not checked, so a plan with
                     // empty RegionsBak throws, and the catch below then skips writing the whole
                     // file.
-                    var regionCodes = MyJson.Deserialize<List<int>>(((Editor.Domain.EditorDB.JW_Plan)item).RegionsBak);
+                    var regionCodes = MyJson.Deserialize<List<int>>(((Editor.Domain.EditorDB.JW_Plan)item).RegionsBak) ?? new List<int>();
                     // Same rule as when reading: a plan list holding only 1 takes the account's
                     // regions; if that JSON yields null, the account is treated as nationwide
                     // ([0]).

@@ -8,13 +8,11 @@ using Editor.BLL;
 using Editor.BLL.CheckRank;
 using Editor.BLL.EditorDB;
 using Editor.BLL.Factory;
-using Editor.DalInterface.IEditorDB;
 using Editor.Domain.Common;
 using Editor.Domain.Common.LookingRank;
 using Editor.Domain.EditorDB;
 using Editor.Domain.SQL.Enum;
 using Editor.Domain.SQL.Model;
-using Editor.Domain.SQL.Model.Enum;
 using Jwsem.shenmaapi.Common;
 using Newtonsoft.Json;
 using Pro.Common;
@@ -409,7 +407,7 @@ namespace Editor.Application.CheckRankWin
                             namedic[Pro.Common.StringExtensions.ToInt(dbkey.Key)] = mAccount.Regions;
                         }
 
-                        plandefon = MyJson.Deserialize<List<int>>(namedic[Pro.Common.StringExtensions.ToInt(dbkey.Key)]);
+                        plandefon = MyJson.Deserialize<List<int>>(namedic[Pro.Common.StringExtensions.ToInt(dbkey.Key)]) ?? new List<int> { 0 };
                     }
                     // A single 0 means all regions. The 0 is added here and again in the check
                     // below, but the plan is never counted.
@@ -417,7 +415,7 @@ namespace Editor.Application.CheckRankWin
                     {
                         regions.Add(plandefon[0]);
                     }
-                    else if (plandefon[0] == 1)
+                    else if (plandefon.Count > 0 && plandefon[0] == 1)
                     {
                         plandefon = MyJson.Deserialize<List<int>>(BAccount.GetByAccountID(dbkey).Regions);
                         if (plandefon == null)
@@ -594,7 +592,7 @@ namespace Editor.Application.CheckRankWin
                         _PlanUUIDLists.Add(plan.UUID.ToString());
                         // -2 is the "no default stored" marker. GetRankInfo treats -2 the same as
                         // a plan with no entry.
-                        _chooseRegions[plan.UUID] = ini.ReadInteger(plan.UUID.ToString(), "DefaultRegion", -2);
+                        _chooseRegions[plan.UUID] = ini.ReadInteger(plan.UUID.ToString(), Jwsem.MainSDK.Common.GlobalProperty.Global.CITY, -2);
                     }
                 }
                 StringCollection collection = new StringCollection();
@@ -646,13 +644,13 @@ namespace Editor.Application.CheckRankWin
 
                 foreach (MPlan item in _Plans)
                 {
-                    List<int> plands = MyJson.Deserialize<List<int>>(item.RegionsBak);
+                    List<int> plands = MyJson.Deserialize<List<int>>(item.RegionsBak) ?? new List<int> { 0 };
                     // [1] means the plan uses the account's regions. Otherwise the plan's own list
                     // is stored, including [0] for all regions.
                     if (plands.Count == 1 && plands[0] == 1)
                     {
                         MAccount mAccount = BAccount.GetByAccountID(dbkey);
-                        dChoosedRegions[item.UUID] = MyJson.Deserialize<List<int>>(mAccount.Regions);
+                        dChoosedRegions[item.UUID] = MyJson.Deserialize<List<int>>(mAccount.Regions) ?? new List<int> { 0 };
                     }
                     else
                     {
@@ -842,7 +840,7 @@ namespace Editor.Application.CheckRankWin
                             PlanUUID = aitem.PlanUUID,
                             KeywordUuId = aitem.UUID,
                             Region = region,
-                            RegionCode = ComboBox_Region.SelectedValuePath.ToLong(),
+                            RegionCode = ComboBox_RegionCity.SelectedValue.ToLong(),
                             AccountId = dbkey.Key.ToInt(),
                             Word = aitem.Word,
                             GroupId = aitem.GroupID,
@@ -853,7 +851,7 @@ namespace Editor.Application.CheckRankWin
                         // When all regions is selected for campaign regions, each keyword gets a
                         // concrete region: the plan's stored default from the ini file, or else
                         // one derived from the plan's own region list.
-                        if (ComboBox_Region.SelectedValue != null && ComboBox_Region.SelectedValue.ToString() == "所有地域" && isPlan)
+                        if (ComboBox_Region.SelectedValue != null && ComboBox_Region.Text == "所有地域" && isPlan)
                         {
                             int value = -2;
                             //查找当前计划的 地域选定存储

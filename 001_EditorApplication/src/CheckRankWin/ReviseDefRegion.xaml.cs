@@ -1,8 +1,6 @@
 using Editor.BLL.SoloAssistantBLL;
 using Editor.Domain.Common;
 using Jwsem.shenmaapi.Common;
-using Pro.Extension.StringExtend;
-using Pro.UIComponent.WinFormColor;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -90,7 +88,7 @@ namespace Editor.Application.CheckRankWin
                         MRegionProvinceItem item = new MRegionProvinceItem();
                         item.ProvinceItem = codeItem;
                         item.CityItems = new List<MRegionCodeItem>();
-                        item.CityItems = RegionManager.GetCityRegions(codeItem.areacode);
+                        item.CityItems = RegionManager.GetCityRegions(codeItem.areacode).ToList();
                         // A province with no cities is offered as its own single city, so the city
                         // box is never empty and Finish always has a value.
                         if (item.CityItems.Count == 0)
@@ -123,7 +121,7 @@ namespace Editor.Application.CheckRankWin
                                 this._dicAllRegions[codeItem.parentareacode] = item;
 
                             }
-                            else
+                            else if (!this._dicAllRegions[codeItem.parentareacode].CityItems.Exists(c => c.areacode == codeItem.areacode))
                             {
                                 //追加城市
                                 this._dicAllRegions[codeItem.parentareacode].CityItems.Add(codeItem);
@@ -137,7 +135,7 @@ namespace Editor.Application.CheckRankWin
                             //省份
                             item.ProvinceItem = codeItem;
                             //城市
-                            item.CityItems = RegionManager.GetCityRegions(item.ProvinceItem.areacode);
+                            item.CityItems = RegionManager.GetCityRegions(item.ProvinceItem.areacode).ToList();
                             if (item.CityItems.Count == 0)
                             {
                                 //无下级城市,当自身添加

@@ -4,7 +4,6 @@ namespace Editor.Application.MainWindow
 
     using Editor.Domain;
     using Editor.Domain.Common;
-    using Editor.Domain.Common.Account;
 
     /// <summary>
     /// AccountTitle.xaml 的交互逻辑

@@ -6,7 +6,6 @@ using Editor.Domain.Config;
 using Editor.Domain.Setting;
 using Editor.Application.Manager;
 using Editor.Domain;
-using Privonex.shenmaapi.dal.clientdata.tool;
 
 namespace Editor.Application.MainWindow
 {
@@ -175,10 +174,10 @@ namespace Editor.Application.MainWindow
                     editorConfigSetting.IgnoreValidate = 1;
                 }
 
-                // ChosedAccount comes from EditorConfig when loading but is saved through
-                // EditorConfigSetting, not written back to EditorConfig here.
+                // ChosedAccount is read from EditorConfig when loading, so it is written back there
+                // as well as saved through EditorConfigSetting.
                 tmpPara =MyConvert.ToInt( TextBox_ChosedAccount.Text);
-                editorConfigSetting.ChosedAccount = tmpPara;
+                EditorConfig.ChosedAccountCount = editorConfigSetting.ChosedAccount = tmpPara;
 
                 EditorSettingManager.SaveEditorConfigSetting(editorConfigSetting);
             }
@@ -405,28 +404,28 @@ namespace Editor.Application.MainWindow
                             break;
                         }
 
-                    case "TextBox_IdeaPriceRange":
+                    case "TextBox_TemplateUpdate":
                         {
                             if (tmpPara < 1)
                             {
                                 tmpPara = 1;
                             }
-                            if (tmpPara > 15)
+                            if (tmpPara > 3000)
                             {
-                                tmpPara = 15;
+                                tmpPara = 3000;
                             }
                             break;
                         }
 
-                    case "TextBox_IgnoreValidate":
+                    case "TextBox_TemplateDelete":
                         {
                             if (tmpPara < 1)
                             {
                                 tmpPara = 1;
                             }
-                            if (tmpPara > 5)
+                            if (tmpPara > 3000)
                             {
-                                tmpPara = 5;
+                                tmpPara = 3000;
                             }
                             break;
                         }
@@ -434,7 +433,7 @@ namespace Editor.Application.MainWindow
 
                 // Every box bound here is rewritten as a plain integer, so any text
                 // MyConvert.ToInt turns into 0 ends up as the lower bound. Boxes with no case
-                // below, such as the two template update and delete boxes, are only normalised by
+                // above are only normalised by
                 // MyConvert.ToInt and keep whatever number that yields.
                 textbox.Text = tmpPara.ToString();
             }
@@ -475,7 +474,7 @@ namespace Editor.Application.MainWindow
             }
             catch (Exception ex)
             {
-                Log.Print.Error("编辑框失去焦点处理失败！", ex);
+                Log.Print.Error("恢复默认设置失败！", ex);
             }
         }
 

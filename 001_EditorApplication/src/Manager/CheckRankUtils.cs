@@ -9,11 +9,9 @@ namespace Editor.Application.Manager
     using Editor.BLL.CheckRank;
     using Editor.BLL.CheckRank.RankProvider;
     using Editor.BLL.EditorDB;
-    using Editor.BLL.Report;
     using Editor.Domain;
     using Editor.Domain.Common;
     using Editor.Domain.Common.LookingRank;
-    using Editor.Domain.Common.PC;
     using Editor.Domain.EditorDB;
     using Editor.Domain.SQL.Enum;
     using Editor.Domain.SQL.Model;
@@ -73,7 +71,7 @@ namespace Editor.Application.Manager
 
                 // Display and visit URLs both give hosts, with the same empty and repeat checks as
                 // the second URLs.
-                foreach (MIdea item in ideas)
+                foreach (MIdea item in ideas ?? new List<MIdea>())
                 {
                     if (!string.IsNullOrEmpty(item.ShowUrl))
                     {

@@ -7,7 +7,7 @@ using Editor.Domain.EditorUser.TableColumn;
 
 namespace Editor.BLL.EditorUser
 {
-    /// <summary>The accounts of the user database (table JW_User).</summary>
+    /// <summary>The accounts of the user database (table JW_User), by ID.</summary>
     public class BUser : BEditorDB<MUser>
     {
         public static DBKey GetUserKey()
@@ -17,7 +17,7 @@ namespace Editor.BLL.EditorUser
 
         public static List<MUser> GetList()
         {
-            return GetList(GetUserKey(), null, null, CUser.AccountName);
+            return GetList(GetUserKey(), null, null, CUser.ID);
         }
     }
 }

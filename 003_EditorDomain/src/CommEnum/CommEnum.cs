@@ -80,7 +80,15 @@ namespace Editor.Domain.CommEnum
         [AttachBinderData("暂停")]
         pause = 1,
         [AttachBinderData("启用")]
-        enable = 0
+        enable = 0,
+        [AttachBinderData("暂停")]
+        Start = pause,
+        [AttachBinderData("暂停")]
+        PauseAll = pause,
+        [AttachBinderData("暂停")]
+        NotPaused = pause,
+        [AttachBinderData("暂停")]
+        EPause = pause
     }
 
     public enum ETaskType
@@ -189,7 +197,44 @@ namespace Editor.Domain.CommEnum
         [AttachBinderData("IOS多APP")]
         SeniorIosMulti = 21,
         [AttachBinderData("猎户")]
-        SeniorHunter = 22
+        SeniorHunter = 22,
+
+        [AttachBinderData("推广计划")]
+        Campaign = Plan,
+        [AttachBinderData("推广计划")]
+        AdPlan = Plan,
+        [AttachBinderData("推广计划")]
+        Menu = Plan,
+        [AttachBinderData("推广组")]
+        Unit = Group,
+        [AttachBinderData("推广组")]
+        AdGroup = Group,
+        [AttachBinderData("推广组")]
+        Adgroup = Group,
+        [AttachBinderData("账户")]
+        Pty = Account,
+        [AttachBinderData("账户")]
+        AnyCity = Account,
+        [AttachBinderData("账户")]
+        BianXian = Account,
+        [AttachBinderData("推广计划")]
+        BiaoTi = Plan,
+        [AttachBinderData("推广组")]
+        MiaoShu = Group,
+
+        AndroidImage = 106,
+        IosImage = 107,
+        SeniorImage = 111,
+        SeniorAndroidImage = 112,
+        SeniorImgLinkImage = 113,
+        SeniorGoldenImage = 114,
+        SeniorAndroidMultiImage = 115,
+        SeniorBoothImage = 116,
+        SeniorBannerImage = 117,
+        SeniorBookingImage = 118,
+        SeniorDetailImage = 119,
+        SeniorIosImage = 120,
+        SeniorIosMultiImage = 121
     }
 
     /// <summary>
@@ -478,6 +523,16 @@ namespace Editor.Domain.CommEnum
         Group_PlanPause = 0x12d,
         [AttachBinderData("启用")]
         Group_Effective = 0x12e,
+        [AttachBinderData("启用")]
+        NoOnline = Group_Effective,
+        [AttachBinderData("启用")]
+        Effective = Group_Effective,
+        [AttachBinderData("启用")]
+        Sync = Group_Effective,
+        [AttachBinderData("启用")]
+        OnLine = Group_Effective,
+        [AttachBinderData("启用")]
+        Start = Group_Effective,
         [AttachBinderData("暂停")]
         Keyword_Pause = 400,
         [AttachBinderData("审核中")]

@@ -2,7 +2,6 @@ using Editor.Application.Manager;
 using Editor.Domain.Common;
 using Editor.Domain.Config;
 using Editor.Domain.CommEnum;
-using ExHandler = iFGC1fn81IsdUOOLR9.gF7Xjs4e4syNJJVUZn;
 using Pro.Common;
 using Pro.ExControls.Windows;
 using System;
@@ -90,7 +89,7 @@ namespace Editor.Application.Operate.Advanced
             }
             catch (Exception exc)
             {
-                ExHandler.cYwxpUoDm().Print.Error(exc);
+                LogHelper.GetLogger().Print.Error(exc);
             }
         }
 
@@ -114,7 +113,7 @@ namespace Editor.Application.Operate.Advanced
             }
             catch (Exception exc)
             {
-                ExHandler.cYwxpUoDm().Print.Error(exc);
+                LogHelper.GetLogger().Print.Error(exc);
             }
             return result;
         }
@@ -136,7 +135,7 @@ namespace Editor.Application.Operate.Advanced
             }
             catch (Exception exc)
             {
-                ExHandler.cYwxpUoDm().Print.Error(exc);
+                LogHelper.GetLogger().Print.Error(exc);
             }
         }
 
@@ -179,7 +178,7 @@ namespace Editor.Application.Operate.Advanced
                         this.WidthAndHeight.Text = "图片尺寸";
                         this.Size.Text = "建议尺寸";
                         break;
-                    case EDataType.SeniorAndMultioidImage:
+                    case EDataType.SeniorAndroidMultiImage:
                         this.ComboBox_Range.ItemsSource = CommonDataSource.SeniorAndroidMultiImageEditSource;
                         this.WidthAndHeight.Text = "图片尺寸";
                         this.Size.Text = "建议尺寸";
@@ -261,7 +260,7 @@ namespace Editor.Application.Operate.Advanced
             }
             catch (Exception exc)
             {
-                ExHandler.cYwxpUoDm().Print.Error(exc);
+                LogHelper.GetLogger().Print.Error(exc);
 
                 return "";
             }
@@ -283,7 +282,7 @@ namespace Editor.Application.Operate.Advanced
                 }
             }catch(Exception exc)
             {
-                ExHandler.cYwxpUoDm().Print.Error("异常错误", exc);
+                LogHelper.GetLogger().Print.Error("异常错误", exc);
             }
         }
 
@@ -300,7 +299,7 @@ namespace Editor.Application.Operate.Advanced
             }
             catch (Exception exc)
             {
-                ExHandler.cYwxpUoDm().Print.Error(exc);
+                LogHelper.GetLogger().Print.Error(exc);
             }
         }
 
@@ -328,7 +327,7 @@ namespace Editor.Application.Operate.Advanced
             }
             catch (Exception exc)
             {
-                ExHandler.cYwxpUoDm().Print.Error(exc);
+                LogHelper.GetLogger().Print.Error(exc);
             }
         }
 

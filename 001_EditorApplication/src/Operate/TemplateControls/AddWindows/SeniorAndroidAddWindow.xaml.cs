@@ -94,7 +94,7 @@ namespace Editor.Application.Operate.TemplateControls.AddWindows
                 }
                 else if (radioButton_Pause.IsChecked == true)
                 {
-                    task.Search.SafeAdd(TreeViewSearchType.Pause, EPause.Pause);
+                    task.Search.SafeAdd(TreeViewSearchType.Pause, EPause.pause);
                 }
 
                 m_EditorTree.ToSearch(task);

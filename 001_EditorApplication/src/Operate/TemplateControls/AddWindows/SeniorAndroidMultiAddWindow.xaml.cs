@@ -15,7 +15,7 @@ using Editor.Application.MainWindow;
 using System.Windows.Threading;
 using Editor.Domain.CommEnum;
 using Editor.Application.Command;
-using Editor.BLL.Validate.Template;
+using Editor.Bll.Validate.Template;
 
 
 namespace Editor.Application.Operate.TemplateControls.AddWindows
@@ -87,7 +87,7 @@ namespace Editor.Application.Operate.TemplateControls.AddWindows
                 }
                 else if (radioButton_Empty.IsChecked == true)
                 {
-                    var search = new TreeViewSearchExist() { ExistStatus = 0, Type = EDataType.SeniorIOSMultiPackage };
+                    var search = new TreeViewSearchExist() { ExistStatus = 0, Type = EDataType.SeniorAndroidMulti };
                     task.Search.SafeAdd(TreeViewSearchType.Exist, search);
                 }
                 else if (radioButton_Effective.IsChecked == true)
@@ -96,7 +96,7 @@ namespace Editor.Application.Operate.TemplateControls.AddWindows
                 }
                 else if (radioButton_Pause.IsChecked == true)
                 {
-                    task.Search.SafeAdd(TreeViewSearchType.Pause, EPause.Pause);
+                    task.Search.SafeAdd(TreeViewSearchType.Pause, EPause.pause);
                 }
 
                 m_EditorTree.ToSearch(task);

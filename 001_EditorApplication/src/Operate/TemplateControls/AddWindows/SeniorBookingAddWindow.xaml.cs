@@ -113,7 +113,7 @@ namespace Editor.Application.Operate.TemplateControls.AddWindows
                     }
                     else if (this.radioButton_Pause.IsChecked == true)
                     {
-                        aTask.Search[TreeViewSearchType.IsPause] = EPause.Pause;
+                        aTask.Search[TreeViewSearchType.IsPause] = EPause.pause;
                     }
 
                 }

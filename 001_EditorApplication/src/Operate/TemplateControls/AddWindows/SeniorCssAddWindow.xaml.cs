@@ -8,7 +8,6 @@ using System.Windows.Threading;
 using System.Collections.Generic;
 using Pro.ExControls.Windows;
 using System.Windows.Controls.Primitives;
-using Editor.Domain.TreeNode;
 using Editor.Application.MainWindow;
 using Editor.Application.Command;
 using Editor.BLL.EditorDB;
@@ -103,7 +102,7 @@ namespace Editor.Application.Operate.TemplateControls.AddWindows
                 }
                 else if (this.radioButton_Pause.IsChecked == true)
                 {
-                    tempTask.Search[TreeViewSearchType.SearchPause] = EPause.Pause;
+                    tempTask.Search[TreeViewSearchType.SearchPause] = EPause.pause;
                 }
 
                 this.MyTreeHelper.ToSearch(tempTask);

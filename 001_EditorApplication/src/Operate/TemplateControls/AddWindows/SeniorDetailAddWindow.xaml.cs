@@ -112,7 +112,7 @@ namespace Editor.Application.Operate.TemplateControls.AddWindows
                 }
                 else if (this.radioButton_Pause.IsChecked == true)
                 {
-                    task.Search[TreeViewSearchType.Pause] = EPause.Pause;
+                    task.Search[TreeViewSearchType.Pause] = EPause.pause;
                 }
                 
                 this.Helper.ToSearch(task);

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
-using Editor.BLL.Validate.Template;
+using Editor.Bll.Validate.Template;
 using Editor.Domain.Common;
 using Editor.Domain.EditorDB;
 using Editor.Application.MainWindow;
@@ -117,7 +117,7 @@ namespace Editor.Application.Operate.TemplateControls.AddWindows
                 }
                 else if (this.radioButton_Pause.IsChecked == true)
                 {
-                    task.Search[TreeViewSearchType.Pause] = EPause.Pause;
+                    task.Search[TreeViewSearchType.Pause] = EPause.pause;
                 }
 
                 this.Helper.ToSearch(task);

@@ -122,14 +122,14 @@ namespace Editor.Application.Operate.TemplateControls.AddWindows
                         // (ExistStatus 0).
                         TreeViewSearchExist exist = new TreeViewSearchExist();
                         exist.ExistStatus = 0;//0代表不存在的
-                        exist.Type = EDataType.ShuangLian;
+                        exist.Type = EDataType.SeniorImgLink;
                         aSearchTask.Search[TreeViewSearchType.InExist] = exist;
                     }
                     else
                         if (radioButton_Effective.IsChecked == true)
                         {
                             //1代表所有的状态，传入302 ，这是树搜索的一个特殊处理
-                            EOnlineStatus ActionData = EOnlineStatus.Open;
+                            EOnlineStatus ActionData = EOnlineStatus.Group_Effective;
                             // The existing note speaks of 302, but the value passed here is
                             // EOnlineStatus.Open.
                             aSearchTask.Search[TreeViewSearchType.IsOnline] = ActionData;

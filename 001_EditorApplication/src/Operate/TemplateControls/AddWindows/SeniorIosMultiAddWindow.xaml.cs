@@ -1,6 +1,5 @@
 using Editor.Application.CustomControls.JwSearchTextBox;
 using Editor.Application.MainWindow;
-using Editor.Application.Ttools;
 using Editor.BLL.EditorDB;
 using Editor.Bll.Validate.Template;
 using Editor.Domain.Common;
@@ -8,7 +7,6 @@ using Editor.Domain.CommEnum;
 using Editor.Domain.EditorDB;
 using Editor.Domain.Error;
 using Pro.ExControls.Windows;
-using Pro.Extension;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

@@ -1,0 +1,29 @@
+using System;
+using System.Windows;
+using Pro.ExControls.Windows;
+
+namespace Editor.Application.MainWindow
+{
+    /// <summary>The settings page in a small window: save stores the boxes, cancel closes.</summary>
+    public partial class EditorSettingWindow : PopupWindow
+    {
+        public EditorSettingWindow()
+        {
+            InitializeComponent();
+            Setting.LoadConfig();
+        }
+
+        void Button_Save_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                Setting.SaveConfig();
+                DialogResult = true;
+            }
+            catch (Exception ex)
+            {
+                Log.Print.Error("保存设置失败！", ex);
+            }
+        }
+    }
+}

@@ -1,0 +1,36 @@
+using System.Collections.Generic;
+using Editor.BLL.CheckRank.RankProvider;
+using Editor.Domain.Common.LookingRank;
+
+namespace Editor.Application.Manager
+{
+    /// <summary>Rank-check settings: the hosts shared by many sites, matched by whole URL instead of host.</summary>
+    public static class StaticSetManager
+    {
+        /// <summary>A JSON array of host names; empty by default.</summary>
+        public static string HostIgnoreds = "[]";
+
+        public static string CheckRanktHostIgoreds()
+        {
+            return HostIgnoreds;
+        }
+
+        public static void Modify(MKeywordRank aRank, List<string> aIgnoredHosts)
+        {
+            KeywordRankProvider.Modify(aRank, aIgnoredHosts);
+        }
+    }
+
+    /// <summary>Sends the rank checks: each keyword gets its ideas' hosts, then is looked up and stored.</summary>
+    public static class CheckRankManager
+    {
+        public static void CheckKeyWordRankPC(List<MKeywordRank> aRanks)
+        {
+            foreach (MKeywordRank rank in aRanks)
+            {
+                CheckRankUtils.FillIdeaUrls(rank, null);
+            }
+            KeywordRankProvider.CheckKeyWordRankPC(aRanks);
+        }
+    }
+}

@@ -1,0 +1,6 @@
+using Editor.Domain.EditorDB;
+
+namespace Editor.Bll.Validate.Template
+{
+    public class SeniorGoldenValidate : TemplateValidate<MSeniorGolden> { }
+}
