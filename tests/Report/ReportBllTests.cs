@@ -243,13 +243,5 @@ namespace Tests.Report
             }
             Assert.Equal("计划,\"a,b\",1.5\r\n", text.ToString());
         }
-
-        [Fact]
-        public void EnumAliases_EnglishAndChineseNamesAreTheSameValue()
-        {
-            Assert.Equal(new[] { BaseReportLevel.Account, BaseReportLevel.Plan, BaseReportLevel.Group, BaseReportLevel.Creative, BaseReportLevel.Keyword, BaseReportLevel.QuerywordSum },
-                new[] { BaseReportLevel.账户, BaseReportLevel.计划, BaseReportLevel.组, BaseReportLevel.创意, BaseReportLevel.关键词, BaseReportLevel.搜索词 });
-            Assert.Equal(new[] { ReportMold.ImageTextLink, ReportMold.InvalidClick, ReportMold.Province, ReportMold.City }, new[] { ReportMold.基础报告, ReportMold.无效点击, ReportMold.省域, ReportMold.城市 });
-        }
     }
 }

@@ -124,8 +124,7 @@ namespace Editor.Application.CheckRankWin
         {
             try
             {
-                // The button in a row does not select that row, so this opens whichever row is
-                // currently selected, and with none selected nothing opens.
+                // The button opens the row it stands in, whether or not that row is selected.
                 MPlanDefRegion selectedItem = ((FrameworkElement)sender).DataContext as MPlanDefRegion;
 
                 if (selectedItem == null)
@@ -410,9 +409,7 @@ namespace Editor.Application.CheckRankWin
                     defRegion.PlanUUID = ((Editor.Domain.EditorDB.JW_Plan)item).UUID;
                     defRegion.PlanName = ((Editor.Domain.EditorDB.JW_Plan)item).Name;
 
-                    // Unlike GetPlansRegion, a null result here is not checked, so a plan with
-                    // empty RegionsBak throws, and the catch below then skips writing the whole
-                    // file.
+                    // A plan with empty RegionsBak gets an empty list, as in GetPlansRegion.
                     var regionCodes = MyJson.Deserialize<List<int>>(((Editor.Domain.EditorDB.JW_Plan)item).RegionsBak) ?? new List<int>();
                     // Same rule as when reading: a plan list holding only 1 takes the account's
                     // regions; if that JSON yields null, the account is treated as nationwide

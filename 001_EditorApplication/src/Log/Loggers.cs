@@ -15,16 +15,9 @@ namespace Editor.Application.Log
     /// <summary>Logger name used by the rank window: the one logger.</summary>
     public static class __Log4NetHelper
     {
-        public static Logger GetLogger()
+        public static Editor.Application.PrintHolder GetLogger()
         {
-            return Logger.Default;
-        }
-
-        public class Logger
-        {
-            public static readonly Logger Default = new Logger();
-
-            public LogPrinter Print { get { return LogPrinter.Default; } }
+            return Editor.Application.PrintHolder.Default;
         }
     }
 }

@@ -215,7 +215,7 @@ namespace Editor.BLL.EditorDB
 					// database that key names.
 					aSource.UUID = GuidFactory.GetGuid(aKey);
 					// ID 0 marks a keyword with no server-side identifier yet; it pairs with the
-					// Wait online status below.
+					// None online status below.
 					aSource.ID = 0;
 					aSource.ConflictsStatus = 0; 
 					aSource.RepeatStatus = 0; 

@@ -63,9 +63,9 @@ namespace Report.Bll.ReportDownload
         public AccountReportManage(TaskCommand task) : base(task, "Account", BLLFactory.AccountRpt) { }
     }
 
-    public class MinAccountReportManage : ReportManage<MAccountRpt>
+    public class MinAccountReportManage : AccountReportManage
     {
-        public MinAccountReportManage(TaskCommand task) : base(task, "Account", BLLFactory.AccountRpt) { }
+        public MinAccountReportManage(TaskCommand task) : base(task) { }
     }
 }
 

@@ -374,8 +374,8 @@ namespace Report.MainReport.Command
                             break;
                         case BaseReportLevel.Creative:
                             // Each template kind maps to the fixed numeric type passed to the
-                            // download. All passes 0. A template kind not listed here downloads
-                            // nothing, yet the task still completes as success.
+                            // download. All passes 0. A creative style not listed here downloads
+                            // the rows of its own kind (the style's number).
                             switch (reportFileFilter.templateMold)
                             {
                                 case TemplateMold.All:

@@ -145,8 +145,8 @@ namespace Report.MainReport.ReportChart {
         private static ChartKeywordModel Read(DbDataReader reader) {
             try {
                 // Cpc is rounded to two decimals after conversion, for example 1.23456 becomes
-                // 1.23. The other numbers are taken as MyConvert returns them. PlanName, GroupName
-                // and KeywordName come from the constant columns the queries build.
+                // 1.23. The other numbers are taken as MyConvert returns them. PlanName and
+                // GroupName come from the constant columns the queries build, KeywordName from MKeyword.
                 return new ChartKeywordModel { AllCost = MyConvert.ToDouble(reader["AllCost"]), AllViews = MyConvert.ToLong(reader["AllViews"]), AllClick = MyConvert.ToLong(reader["AllClick"]), Click = MyConvert.ToLong(reader["Click"]), Cost = MyConvert.ToDouble(reader["Cost"]), Views = MyConvert.ToLong(reader["Views"]), Cpc = Math.Round(MyConvert.ToDouble(reader["Cpc"]), 2), PlanName = reader["PlanName"].ToString(), GroupName = reader["GroupName"].ToString(), KeywordName = reader["KeywordName"].ToString() };
             }
             catch (Exception exception) {
