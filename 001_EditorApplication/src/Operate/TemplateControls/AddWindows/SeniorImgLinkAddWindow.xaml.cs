@@ -118,7 +118,7 @@ namespace Editor.Application.Operate.TemplateControls.AddWindows
                 else
                     if (radioButton_Empty.IsChecked == true)
                     {
-                        // The empty filter matches groups where no ShuangLian item exists
+                        // The empty filter matches groups where no SeniorImgLink item exists
                         // (ExistStatus 0).
                         TreeViewSearchExist exist = new TreeViewSearchExist();
                         exist.ExistStatus = 0;//0代表不存在的
@@ -130,8 +130,6 @@ namespace Editor.Application.Operate.TemplateControls.AddWindows
                         {
                             //1代表所有的状态，传入302 ，这是树搜索的一个特殊处理
                             EOnlineStatus ActionData = EOnlineStatus.Group_Effective;
-                            // The existing note speaks of 302, but the value passed here is
-                            // EOnlineStatus.Open.
                             aSearchTask.Search[TreeViewSearchType.IsOnline] = ActionData;
                         }
                         else
