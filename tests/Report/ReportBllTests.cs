@@ -29,7 +29,8 @@ using static Report.Bll.BLLManager;
 
 namespace Tests.Report
 {
-    /// <summary>The platform and database folders are static settings, so these tests share one class (run one at a time).</summary>
+    /// <summary>The platform and database folders are static settings, so these tests share one class and the editor's collection (run one at a time).</summary>
+    [Collection("EditorDB")]
     public class ReportBllTests
     {
         private static readonly DateTime D1 = new DateTime(2025, 1, 1), D2 = D1.AddDays(1), D5 = D1.AddDays(4);
@@ -52,7 +53,7 @@ namespace Tests.Report
 
         private static object Row(DateTime day, long id, int n)
         {
-            return new { RDate = day, AccountID = id, PlanID = id, GroupID = id, TemplateID = id, TemplateType = 10, KeywordID = id, ProvinceID = id, CityID = id, Queryword = "q", Impression = 100 * n, Click = n, Cost = 1.5 * n, Cpc = 1.5 };
+            return new { RDate = day, AccountID = id, PlanID = id, GroupID = id, TemplateID = id, TemplateType = 10, KeywordID = id, ProvinceID = id, CityID = id, Queryword = "q", Impression = 100 * n, Click = n, Cost = 1.5 * n, Cpc = 0.1 * n };
         }
 
         private static List<T> Read<T>(DbCommand command, SqlColumn[] columns = null) where T : new()
@@ -70,7 +71,7 @@ namespace Tests.Report
             return list;
         }
 
-        private BaseReportFileFilter Filter(DateTime s, DateTime e) => new BaseReportFileFilter { AccountId = 7, StartDate = s, EndDate = e };
+        private BaseReportFileFilter Filter(DateTime s, DateTime e, bool singleDay = false) => new BaseReportFileFilter { AccountId = 7, StartDate = s, EndDate = e, IsSingleDay = singleDay };
         private DbConnection Conn => BLLFactory.DBManager.DbCon.GetConn(key);
 
         [Fact]
@@ -91,35 +92,36 @@ namespace Tests.Report
 
         [Theory]
         [MemberData(nameof(Kinds))]
-        public void Download_StoresTheRangeRowsOnce_AndExportCommandReadsThemBack(string kind)
+        public void Download_StoresTheRangeRowsOnce_AndReadsThemByDay_OrSummedPerKey(string kind)
         {
-            Write("reports/7/" + kind + ".json", new[] { Row(D1, 5, 1), Row(D2, 5, 2), Row(D1, 6, 3), Row(D5, 5, 4) });
+            Write("reports/7/" + kind + ".json", new[] { Row(D1, 5, 1), Row(D2, 5, 2), Row(D1, 6, 5), Row(D5, 5, 4) });
             var task = new TaskCommand(key, "下载报表", null, ETaskType.Other, true);
             var progress = new List<int>();
             task.ProgressEvent += (t, c, n) => progress.Add(c * 10 + n);
-            Func<List<MReportRow>> download = null, read = null;
-            var f = Filter(D1, D5.AddDays(-1));
-            var ids = new List<long> { 5 };
+            Func<List<MReportRow>> download = null;
+            Func<BaseReportFileFilter, List<long>, List<MReportRow>> read = null;
             switch (kind)
             {
-                case "Account": download = () => new AccountReportManage(task).Download(D1, D2).Cast<MReportRow>().ToList(); read = () => Read<MAccountRpt>(BLLFactory.AccountRpt.GetSelectSingleCommand(Conn, f.StartDate, f.EndDate, ids, null, null, null)).Cast<MReportRow>().ToList(); break;
-                case "Plan": download = () => new PlanReportManage(task).Download(D1, D2).Cast<MReportRow>().ToList(); read = () => Read<MPlan>(BLLFactory.Plan.GetSelectSingleCommand(Conn, f, ids, null, null, null)).Cast<MReportRow>().ToList(); break;
-                case "Group": download = () => new GroupReportManage(task).Download(D1, D2).Cast<MReportRow>().ToList(); read = () => Read<MGroup>(BLLFactory.Group.GetSelectSingleCommand(Conn, f, ids, null, null, null)).Cast<MReportRow>().ToList(); break;
-                case "Keyword": download = () => new KeywordReportManage(task).Download(D1, D2).Cast<MReportRow>().ToList(); read = () => Read<MKeyword>(BLLFactory.Keyword.GetSelectSingleCommand(Conn, f, ids, null, null, null)).Cast<MReportRow>().ToList(); break;
-                case "Template": download = () => new TemplateReportManage(task).Download(D1, D2, 10).Cast<MReportRow>().ToList(); read = () => Read<MTemplate>(BLLFactory.Template.GetSelectSingleCommand(Conn, f, ids, null, null, null)).Cast<MReportRow>().ToList(); break;
-                case "Queryword": download = () => new QuerywordReportManage(task).Download(D1, D2).Cast<MReportRow>().ToList(); read = () => Read<MQueryword>(BLLFactory.Queryword.OldGetSelectCommand(Conn, null, ids, null, null, null)).Cast<MReportRow>().ToList(); break;
-                case "InvalidClick": download = () => new InvalidRptManage(task).Download(D1, D2).Cast<MReportRow>().ToList(); read = () => Read<MInvalidClick>(BLLFactory.InvalidClick.GetSelectSingleCommand(Conn, f, ids, null, null, null)).Cast<MReportRow>().ToList(); break;
-                case "Region": download = () => new RegionReportManage(task).Download(D1, D2).Cast<MReportRow>().ToList(); read = () => Read<MAccountRegion>(BLLFactory.AccountRegion.GetSelectSingleCommand(Conn, f, ids, null, null, null)).Cast<MReportRow>().ToList(); break;
-                case "City": download = () => new CityReportManage(task).Download(D1, D2).Cast<MReportRow>().ToList(); read = () => Read<MCityReport>(BLLFactory.CityReport.GetSelectSingleCommand(Conn, f, ids, null, null, null)).Cast<MReportRow>().ToList(); break;
+                case "Account": download = () => new AccountReportManage(task).Download(D1, D2).Cast<MReportRow>().ToList(); read = (f, ids) => Read<MAccountRpt>(BLLFactory.AccountRpt.GetSelectSingleCommand(Conn, f, ids, null, null, null)).Cast<MReportRow>().ToList(); break;
+                case "Plan": download = () => new PlanReportManage(task).Download(D1, D2).Cast<MReportRow>().ToList(); read = (f, ids) => Read<MPlan>(BLLFactory.Plan.GetSelectSingleCommand(Conn, f, ids, null, null, null)).Cast<MReportRow>().ToList(); break;
+                case "Group": download = () => new GroupReportManage(task).Download(D1, D2).Cast<MReportRow>().ToList(); read = (f, ids) => Read<MGroup>(BLLFactory.Group.GetSelectSingleCommand(Conn, f, ids, null, null, null)).Cast<MReportRow>().ToList(); break;
+                case "Keyword": download = () => new KeywordReportManage(task).Download(D1, D2).Cast<MReportRow>().ToList(); read = (f, ids) => Read<MKeyword>(BLLFactory.Keyword.GetSelectSingleCommand(Conn, f, ids, null, null, null)).Cast<MReportRow>().ToList(); break;
+                case "Template": download = () => new TemplateReportManage(task).Download(D1, D2, 10).Cast<MReportRow>().ToList(); read = (f, ids) => Read<MTemplate>(BLLFactory.Template.GetSelectSingleCommand(Conn, f, ids, null, null, null)).Cast<MReportRow>().ToList(); break;
+                case "Queryword": download = () => new QuerywordReportManage(task).Download(D1, D2).Cast<MReportRow>().ToList(); read = (f, ids) => Read<MQueryword>(BLLFactory.Queryword.OldGetSelectCommand(Conn, f, ids, null, null, null)).Cast<MReportRow>().ToList(); break;
+                case "InvalidClick": download = () => new InvalidRptManage(task).Download(D1, D2).Cast<MReportRow>().ToList(); read = (f, ids) => Read<MInvalidClick>(BLLFactory.InvalidClick.GetSelectSingleCommand(Conn, f, ids, null, null, null)).Cast<MReportRow>().ToList(); break;
+                case "Region": download = () => new RegionReportManage(task).Download(D1, D2).Cast<MReportRow>().ToList(); read = (f, ids) => Read<MAccountRegion>(BLLFactory.AccountRegion.GetSelectSingleCommand(Conn, f, ids, null, null, null)).Cast<MReportRow>().ToList(); break;
+                case "City": download = () => new CityReportManage(task).Download(D1, D2).Cast<MReportRow>().ToList(); read = (f, ids) => Read<MCityReport>(BLLFactory.CityReport.GetSelectSingleCommand(Conn, f, ids, null, null, null)).Cast<MReportRow>().ToList(); break;
             }
             Assert.Equal(3, download().Count);
             Assert.Equal(3, download().Count);
-            var rows = read();
+            var rows = read(Filter(D1, D5.AddDays(-1), true), new List<long> { 5 });
             Assert.Equal(new[] { D1, D2 }, rows.Select(r => r.RDate));
             Assert.Equal(new long[] { 100, 200 }, rows.Select(r => r.Impression));
             Assert.Equal(new long[] { 1, 2 }, rows.Select(r => r.Click));
             Assert.Equal(new[] { 1.5, 3.0 }, rows.Select(r => r.Cost));
             Assert.Equal(33, progress.Last());
+            var sums = read(Filter(D1, D5.AddDays(-1)), null);
+            Assert.Equal(new[] { (D1, 300L, 3L, 4.5, 1.5), (D1, 500L, 5L, 7.5, 1.5) }, sums.Select(r => (r.RDate, r.Impression, r.Click, r.Cost, r.Cpc)));
         }
 
         [Fact]
@@ -145,13 +147,13 @@ namespace Tests.Report
         }
 
         [Fact]
-        public void TemplateDownload_KeepsOnlyItsTemplateType_AndLeavesOtherTypesStored()
+        public void TemplateDownload_OfOneStyle_LeavesOnlyThatStyleStoredForTheRange()
         {
             Write("reports/7/Template.json", new[] { Row(D1, 5, 1), new { RDate = D1, TemplateID = 8, TemplateType = 11, Impression = 9 } });
-            new TemplateReportManage(new TaskCommand(key, "")).Download(D1, D1, 10);
+            Assert.Equal(2, new TemplateReportManage(new TaskCommand(key, "")).Download(D1, D1, 0).Count);
             Assert.Equal(11, new TemplateReportManage(new TaskCommand(key, "")).Download(D1, D1, 11).Single().TemplateType);
-            var rows = Read<MTemplate>(BLLFactory.Template.GetSelectSingleCommand(Conn, Filter(D1, D1), null, null, null, null));
-            Assert.Equal(new[] { 10, 11 }, rows.Select(r => r.TemplateType).OrderBy(t => t));
+            var rows = Read<MTemplate>(BLLFactory.Template.GetSelectSingleCommand(Conn, Filter(D1, D1, true), null, null, null, null));
+            Assert.Equal(new[] { 11 }, rows.Select(r => r.TemplateType));
         }
 
         [Fact]

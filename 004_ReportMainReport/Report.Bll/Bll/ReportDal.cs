@@ -100,14 +100,15 @@ namespace Report.Bll.ReportDB
             return "RDate >= @s AND RDate < @e";
         }
 
+        /// <summary>分日 (IsSingleDay): the stored rows of each day; 汇总: one row per key over the range, its figures summed.</summary>
         public DbCommand GetSelectSingleCommand(DbConnection conn, BaseReportFileFilter filter, List<long> ids, string orderBy, int? skip, int? take, params SqlColumn[] columns)
         {
-            return Select(conn, filter != null, filter?.StartDate ?? default, filter?.EndDate ?? default, ids, orderBy, skip, take, columns);
+            return Select(conn, filter != null, filter != null && !filter.IsSingleDay, filter?.StartDate ?? default, filter?.EndDate ?? default, ids, orderBy, skip, take, columns);
         }
 
         public DbCommand GetSelectSingleCommand(DbConnection conn, DateTime start, DateTime end, List<long> ids, string orderBy, int? skip, int? take, params SqlColumn[] columns)
         {
-            return Select(conn, true, start, end, ids, orderBy, skip, take, columns);
+            return Select(conn, true, false, start, end, ids, orderBy, skip, take, columns);
         }
 
         public DbCommand OldGetSelectCommand(DbConnection conn, BaseReportFileFilter filter, List<long> ids, string orderBy, int? skip, int? take, params SqlColumn[] columns)
@@ -115,12 +116,23 @@ namespace Report.Bll.ReportDB
             return GetSelectSingleCommand(conn, filter, ids, orderBy, skip, take, columns);
         }
 
-        /// <summary>Rows of the range (when dated) and ids (when given; none for an empty list), the named columns that exist plus RDate, or all.</summary>
-        private DbCommand Select(DbConnection conn, bool dated, DateTime start, DateTime end, List<long> ids, string orderBy, int? skip, int? take, SqlColumn[] columns)
+        /// <summary>The figures a sum adds up: the counts and money (numbers that are not IDs); Cpc is worked out again from them.</summary>
+        private static bool Summed(FieldInfo f)
+        {
+            return (f.FieldType == typeof(long) || f.FieldType == typeof(double)) && !f.Name.EndsWith("ID") && f.Name != "Cpc";
+        }
+
+        /// <summary>Rows of the range (when dated) and ids (when given; none for an empty list), the named columns that exist plus RDate, or all.
+        /// Summed: one row per key and the other columns that are not figures, dated by its first day.</summary>
+        private DbCommand Select(DbConnection conn, bool dated, bool summed, DateTime start, DateTime end, List<long> ids, string orderBy, int? skip, int? take, SqlColumn[] columns)
         {
             var cmd = conn.CreateCommand();
             var names = (columns ?? new SqlColumn[0]).Where(c => c != null && FieldMap.ContainsKey(c.ColumnName ?? "")).Select(c => FieldMap[c.ColumnName].Name).ToList();
             if (names.Count > 0 && !names.Contains("RDate")) names.Add("RDate");
+            if (summed && names.Count == 0) names = Fields.Select(f => f.Name).ToList();
+            var groups = names.Where(n => n != "RDate" && n != "Cpc" && !Summed(FieldMap[n])).Prepend(KeyColumn).Distinct().ToList();
+            var select = !summed ? names : names.Select(n => n == "RDate" ? "MIN(RDate) AS RDate" : n == "Cpc" ? "CASE WHEN SUM(Click) > 0 THEN SUM(Cost) / SUM(Click) ELSE 0 END AS Cpc"
+                : Summed(FieldMap[n]) ? "SUM(" + n + ") AS " + n : n).ToList();
             var where = new List<string> { "1=1" };
             if (dated) where.Add(DateWhere(cmd, start, end));
             if (ids != null)
@@ -128,8 +140,8 @@ namespace Report.Bll.ReportDB
                 for (int i = 0; i < ids.Count; i++) AddParam(cmd, "@i" + i, ids[i]);
                 where.Add(KeyColumn + " IN (" + string.Join(", ", ids.Select((x, i) => "@i" + i)) + ")");
             }
-            cmd.CommandText = "SELECT " + (names.Count > 0 ? string.Join(", ", names) : "*") + " FROM " + Table + " WHERE " + string.Join(" AND ", where)
-                + " ORDER BY " + (FieldMap.ContainsKey(orderBy ?? "") ? FieldMap[orderBy].Name : "RDate, " + KeyColumn);
+            cmd.CommandText = "SELECT " + (names.Count > 0 ? string.Join(", ", select) : "*") + " FROM " + Table + " WHERE " + string.Join(" AND ", where)
+                + (summed ? " GROUP BY " + string.Join(", ", groups) : "") + " ORDER BY " + (FieldMap.ContainsKey(orderBy ?? "") ? FieldMap[orderBy].Name : "RDate, " + KeyColumn);
             if (take.HasValue || skip.HasValue)
             {
                 cmd.CommandText += " LIMIT @take OFFSET @skip";
@@ -139,18 +151,13 @@ namespace Report.Bll.ReportDB
             return cmd;
         }
 
-        /// <summary>Deletes the range's rows (only those whose column equals value, when a column is named) and inserts rows.</summary>
-        public void Replace(DbConnection conn, DbTransaction tx, DateTime start, DateTime end, List<T> rows, string column, object value, Action<int> progress)
+        /// <summary>Deletes the range's rows and inserts rows.</summary>
+        public void Replace(DbConnection conn, DbTransaction tx, DateTime start, DateTime end, List<T> rows, Action<int> progress)
         {
             using (var del = conn.CreateCommand())
             {
                 del.Transaction = tx;
                 del.CommandText = "DELETE FROM " + Table + " WHERE " + DateWhere(del, start, end);
-                if (column != null)
-                {
-                    del.CommandText += " AND " + column + " = @v";
-                    AddParam(del, "@v", value);
-                }
                 del.ExecuteNonQuery();
             }
             using (var ins = conn.CreateCommand())

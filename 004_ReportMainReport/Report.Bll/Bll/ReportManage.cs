@@ -30,7 +30,7 @@ namespace Report.Bll.ReportDownload
         /// <summary>Replaces the stored rows of the days start..end with the platform's and returns them.</summary>
         public List<T> Download(DateTime start, DateTime end)
         {
-            return Store(start, end, Fetch(start, end), null, null);
+            return Store(start, end, Fetch(start, end));
         }
 
         protected virtual List<T> Fetch(DateTime start, DateTime end)
@@ -38,14 +38,14 @@ namespace Report.Bll.ReportDownload
             return PlatformSdk.GetReport<T>(AccountId, level, start, end);
         }
 
-        protected List<T> Store(DateTime start, DateTime end, List<T> rows, string column, object value)
+        protected List<T> Store(DateTime start, DateTime end, List<T> rows)
         {
             using (var conn = BLLFactory.DBManager.DbCon.GetConn(Task.DBKey))
             {
                 conn.Open();
                 using (var tx = conn.BeginTransaction())
                 {
-                    table.Replace(conn, tx, start, end, rows, column, value, i => Task.ReportValue(i, rows.Count));
+                    table.Replace(conn, tx, start, end, rows, i => Task.ReportValue(i, rows.Count));
                     StoreMore(conn, tx, start, end, rows);
                     tx.Commit();
                 }
@@ -91,11 +91,11 @@ namespace Report.Bll.TemplateReport
     {
         public TemplateReportManage(TaskCommand task) : base(task, "Template", BLLFactory.Template) { }
 
-        /// <summary>Only the rows of templateType (all when 0).</summary>
+        /// <summary>Only the rows of templateType (all when 0), in place of every creative stored for the range.</summary>
         public List<MTemplate> Download(DateTime start, DateTime end, int templateType)
         {
             if (templateType == 0) return Download(start, end);
-            return Store(start, end, Fetch(start, end).FindAll(t => t.TemplateType == templateType), "TemplateType", templateType);
+            return Store(start, end, Fetch(start, end).FindAll(t => t.TemplateType == templateType));
         }
     }
 }

@@ -44,6 +44,9 @@ namespace Report.MainReport.Command
 {
     public class ReportCommand
     {
+        /// <summary>The CSV files are UTF-8 with a byte-order mark, so a spreadsheet program reads the Chinese text as it is.</summary>
+        private static readonly Encoding CsvEncoding = new UTF8Encoding(true);
+
         #region 查找帐户报表
         /// <summary>
         /// 查找历史帐户报表
@@ -685,7 +688,7 @@ namespace Report.MainReport.Command
                 // query, so a cancel or failure can leave a file holding only the header or some
                 // of the rows.
                 using (FileStream fs = new FileStream(FilePath, FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite))
-                using (var _StreamWrite = new StreamWriter(fs, Encoding.Default))
+                using (var _StreamWrite = new StreamWriter(fs, CsvEncoding))
                 using (CsvWriter _CsvWriter = new CsvWriter(_StreamWrite))
                 {
                     // Cancelling before the header returns false, which the caller shows as a
@@ -700,7 +703,7 @@ namespace Report.MainReport.Command
                     // returns true.
                     foreach (List<long> subIDs in TaskSplitHelper<long>.SplitCollectionsByPer(IDs, ReportConfig.TaskCount))
                     {
-                        BAccountRpt.GetDataReader(BLLFactory.AccountRpt.GetSelectSingleCommand(conn, filter.StartDate, filter.EndDate, subIDs, null, null, null, DataGridConfig.Account.GridShowColumns.ToArray()), _Reader =>
+                        BAccountRpt.GetDataReader(BLLFactory.AccountRpt.GetSelectSingleCommand(conn, filter, subIDs, null, null, null, DataGridConfig.Account.GridShowColumns.ToArray()), _Reader =>
                         {
                             while (_Reader.Read())
                             {
@@ -759,7 +762,7 @@ namespace Report.MainReport.Command
             try
             {
                 using (FileStream fs = new FileStream(FilePath, FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite))
-                using (var _StreamWrite = new StreamWriter(fs, Encoding.Default))
+                using (var _StreamWrite = new StreamWriter(fs, CsvEncoding))
                 using (CsvWriter _CsvWriter = new CsvWriter(_StreamWrite))
                 {
                     if (b.IsCancel) return false;
@@ -821,7 +824,7 @@ namespace Report.MainReport.Command
             try
             {
                 using (FileStream fs = new FileStream(FilePath, FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite))
-                using (var _StreamWrite = new StreamWriter(fs, Encoding.Default))
+                using (var _StreamWrite = new StreamWriter(fs, CsvEncoding))
                 using (CsvWriter _CsvWriter = new CsvWriter(_StreamWrite))
                 {
                     if (b.IsCancel) return false;
@@ -884,7 +887,7 @@ namespace Report.MainReport.Command
             try
             {
                 using (FileStream fs = new FileStream(FilePath, FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite))
-                using (var _StreamWrite = new StreamWriter(fs, Encoding.Default))
+                using (var _StreamWrite = new StreamWriter(fs, CsvEncoding))
                 using (CsvWriter _CsvWriter = new CsvWriter(_StreamWrite))
                 {
                     if (b.IsCancel) return false;
@@ -946,7 +949,7 @@ namespace Report.MainReport.Command
             try
             {
                 using (FileStream fs = new FileStream(FilePath, FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite))
-                using (var _StreamWrite = new StreamWriter(fs, Encoding.Default))
+                using (var _StreamWrite = new StreamWriter(fs, CsvEncoding))
                 using (CsvWriter _CsvWriter = new CsvWriter(_StreamWrite))
                 {
                     if (b.IsCancel) return false;
@@ -1008,7 +1011,7 @@ namespace Report.MainReport.Command
             try
             {
                 using (FileStream fs = new FileStream(FilePath, FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite))
-                using (var _StreamWrite = new StreamWriter(fs, Encoding.Default))
+                using (var _StreamWrite = new StreamWriter(fs, CsvEncoding))
                 using (CsvWriter _CsvWriter = new CsvWriter(_StreamWrite))
                 {
                     if (b.IsCancel) return false;
@@ -1102,7 +1105,7 @@ namespace Report.MainReport.Command
             try
             {
                 using (FileStream fs = new FileStream(FilePath, FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite))
-                using (var _StreamWrite = new StreamWriter(fs, Encoding.Default))
+                using (var _StreamWrite = new StreamWriter(fs, CsvEncoding))
                 using (CsvWriter _CsvWriter = new CsvWriter(_StreamWrite))
                 {
                     if (b.IsCancel) return false;
@@ -1164,7 +1167,7 @@ namespace Report.MainReport.Command
             try
             {
                 using (FileStream fs = new FileStream(FilePath, FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite))
-                using (var _StreamWrite = new StreamWriter(fs, Encoding.Default))
+                using (var _StreamWrite = new StreamWriter(fs, CsvEncoding))
                 using (CsvWriter _CsvWriter = new CsvWriter(_StreamWrite))
                 {
                     if (b.IsCancel) return false;
@@ -1228,7 +1231,7 @@ namespace Report.MainReport.Command
             try
             {
                 using (FileStream fs = new FileStream(FilePath, FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite))
-                using (var _StreamWrite = new StreamWriter(fs, Encoding.Default))
+                using (var _StreamWrite = new StreamWriter(fs, CsvEncoding))
                 using (CsvWriter _CsvWriter = new CsvWriter(_StreamWrite))
                 {
                     if (b.IsCancel) return false;
@@ -1494,7 +1497,7 @@ namespace Report.MainReport.Command
                 // Unlike the database exports, these rows are already in memory. Progress is
                 // exact, and the count ends at rptList.Count.
                 using (FileStream fs = new FileStream(FilePath, FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite))
-                using (var _StreamWrite = new StreamWriter(fs, Encoding.Default))
+                using (var _StreamWrite = new StreamWriter(fs, CsvEncoding))
                 using (CsvWriter _CsvWriter = new CsvWriter(_StreamWrite))
                 {
                     // A cancel before or during writing still reaches Complate(true) in the
