@@ -9,6 +9,7 @@ using Editor.Domain.Common;
 using Editor.Domain.Common.LookingRank;
 using Editor.Domain.EditorDB;
 using Privonex.MainSDK;
+using Pro.Common;
 using Xunit;
 
 namespace Tests.Editor
@@ -53,18 +54,19 @@ namespace Tests.Editor
         }
 
         [Fact]
-        public void IgnoredHost_IsMatchedByItsWholeUrl()
+        public void HostListedInThePlatformsRankHosts_IsMatchedByItsWholeUrl()
         {
             DBKey key = Setup();
-            MKeywordRank rank = Rank(key, 4, "鲜花", "http://shop.s.com/mine");
-            KeywordRankProvider.Modify(rank, new List<string> { "a.com", "shop.s.com" });
-            rank.IdeaUrls.Add(UrlAdValidation.GetHostUrl(rank.VisitUrl, rank.IsSecoundURL));
-            Assert.Equal(4, KeywordRankProvider.GetRank(rank));
-
             MKeywordRank plain = Rank(key, 4, "鲜花", "http://shop.s.com/mine");
-            KeywordRankProvider.Modify(plain, new List<string> { "a.com" });
+            KeywordRankProvider.Modify(plain, MyJson.Deserialize<List<string>>(PlatformSdk.GetRankHostIgnoreds()));
             plain.IdeaUrls.Add(UrlAdValidation.GetHostUrl(plain.VisitUrl, plain.IsSecoundURL));
             Assert.Equal(2, KeywordRankProvider.GetRank(plain));
+
+            File.WriteAllText(Path.Combine(PlatformSdk.DataFolder, "rankhosts.json"), "[\"a.com\", \"shop.s.com\"]");
+            MKeywordRank rank = Rank(key, 4, "鲜花", "http://shop.s.com/mine");
+            KeywordRankProvider.Modify(rank, MyJson.Deserialize<List<string>>(PlatformSdk.GetRankHostIgnoreds()));
+            rank.IdeaUrls.Add(UrlAdValidation.GetHostUrl(rank.VisitUrl, rank.IsSecoundURL));
+            Assert.Equal(4, KeywordRankProvider.GetRank(rank));
         }
 
         [Theory]

@@ -53,10 +53,10 @@ namespace Editor.Application.CheckRankWin
                 }
                 int province = item.areacode;
 
-                // For the placeholder (-1), the city box shows the placeholder itself and is
-                // disabled. Province -1 is normally not a key in dicregiont, so the method returns
+                // For the placeholder (-1) and 所有地域 (0), the city box shows the item itself and
+                // is disabled. Neither is normally a key in dicregiont, so the method returns
                 // right after.
-                if (province == -1)
+                if (province == -1 || province == 0)
                 {
                     ComboBox_RegionCity.ItemsSource = new List<MRegionCodeItem> { item };
                     ComboBox_RegionCity.IsEnabled = false;
@@ -230,8 +230,8 @@ namespace Editor.Application.CheckRankWin
 
                 foreach (int id in dicregiont.Keys)
                 {
-                    // Key 0 stands for all regions and has no province item, so it gets no entry
-                    // in the combo box.
+                    // Key 0 stands for all regions and has no province item; 所有地域 is offered
+                    // after the placeholder below.
                     if (id == 0)
                     {
                         continue;
@@ -250,6 +250,11 @@ namespace Editor.Application.CheckRankWin
                 tmpRegion.areaname = "请选择地域";
                 tmpRegion.areacode = -1;
                 ListRegionproc.Insert(0, tmpRegion);
+                // 所有地域 follows it: GetRankInfo then checks each keyword in its plan's default region.
+                if (RegionManager.AllRegionItem != null)
+                {
+                    ListRegionproc.Insert(1, RegionManager.AllRegionItem);
+                }
 
                 ComboBox_Region.ItemsSource = ListRegionproc;
 
@@ -258,12 +263,11 @@ namespace Editor.Application.CheckRankWin
                     NoRegion();
                     return;
                 }
-                // Two items means the placeholder plus exactly one province, so that province is
-                // preselected. Otherwise the user has to choose.
-                if (ComboBox_Region.Items.Count == 2)
+                // Exactly one province is preselected. Otherwise the user has to choose.
+                if (ListRegionprocessed.Count == 1)
                 {
                     {
-                        ComboBox_Region.SelectedIndex = 1;
+                        ComboBox_Region.SelectedItem = ListRegionprocessed[0];
                     }
                 }
                 else
@@ -743,6 +747,8 @@ namespace Editor.Application.CheckRankWin
                     WindowStartupLocation = WindowStartupLocation.CenterOwner
                 };
                 region.ShowDialog();
+                // The defaults are saved whenever the dialog closes: read them again for 所有地域.
+                CheckedPlanRegionSetting();
                 // A dialog that was not confirmed leaves the settings flagged as wrong. Confirming
                 // clears the error label.
                 if (!region.ReturnResult)

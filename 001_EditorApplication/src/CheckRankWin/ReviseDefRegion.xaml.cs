@@ -211,11 +211,13 @@ namespace Editor.Application.CheckRankWin
             try
             {
                 // The plan is changed in place before the dialog closes; if no city is selected
-                // the error is only logged and the dialog stays open.
+                // the error is only logged and the dialog stays open. Only cities inside the
+                // plan's targeting are offered, so the choice is a correct region.
                 ResultRegion = ComboBox_RegionCity.SelectedItem as MRegionCodeItem;
                 //返回值
                 _mDef.AreaCode = ResultRegion.areacode;
                 _mDef.AreaName = ResultRegion.areaname;
+                _mDef.IsCorrectRegion = true;
                 DialogResult = true;
                 this.Close();
             }

@@ -1,18 +1,17 @@
 using System.Collections.Generic;
 using Editor.BLL.CheckRank.RankProvider;
 using Editor.Domain.Common.LookingRank;
+using Privonex.MainSDK;
 
 namespace Editor.Application.Manager
 {
     /// <summary>Rank-check settings: the hosts shared by many sites, matched by whole URL instead of host.</summary>
     public static class StaticSetManager
     {
-        /// <summary>A JSON array of host names; empty by default.</summary>
-        public static string HostIgnoreds = "[]";
-
+        /// <summary>A JSON array of host names, from the platform's rank-check settings.</summary>
         public static string CheckRanktHostIgoreds()
         {
-            return HostIgnoreds;
+            return PlatformSdk.GetRankHostIgnoreds();
         }
 
         public static void Modify(MKeywordRank aRank, List<string> aIgnoredHosts)

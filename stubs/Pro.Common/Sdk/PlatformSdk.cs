@@ -4,6 +4,7 @@
 //   login.json               { "<account id>": "<LoginResultType name>" }
 //   files.json               [report file rows with "AccountID"]
 //   reports/<id>/<level>.json [report rows with "RDate"]
+//   rankhosts.json           [host names the rank check matches by whole URL]
 // and returns nothing when the files hold nothing.
 using System;
 using System.Collections.Generic;
@@ -80,6 +81,12 @@ namespace Privonex.MainSDK
             if (rows == null) return new List<T>();
             return rows.Where(r => r["RDate"] != null && r.Value<DateTime>("RDate").Date >= start.Date && r.Value<DateTime>("RDate").Date <= end.Date)
                 .Select(r => r.ToObject<T>()).ToList();
+        }
+
+        /// <summary>The rank check's shared hosts, a JSON array of host names; "[]" when none are set.</summary>
+        public static string GetRankHostIgnoreds()
+        {
+            return Read("rankhosts.json")?.ToString(Formatting.None) ?? "[]";
         }
 
         public static List<T> GetReportFiles<T>(long accountId)

@@ -1,6 +1,6 @@
 // Stand-in for the ad platform SDK's region table (Jwsem.shenmaapi.Common.RegionManager and its items):
 // read from <PlatformSdk.DataFolder>/regions.json, a list of { areacode, areaname, arealevel, parentareacode };
-// arealevel 0 = province, 1 = city, -1 = the all-regions item (code 0).
+// arealevel 0 = province (no parent: -1), 1 = city, -1 = the all-regions item (code 0).
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
