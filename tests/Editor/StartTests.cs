@@ -3,16 +3,22 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using Editor.BLL.CheckRank;
+using Editor.BLL.CheckRank.RankProvider;
 using Editor.BLL.EditorDB;
 using Editor.BLL.EditorUser;
 using Editor.DalSQLite;
 using Editor.Domain.CommEnum;
 using Editor.Domain.Common;
+using Editor.Domain.Common.LookingRank;
 using Editor.Domain.Common.TaskQueue;
 using Editor.Domain.Config;
 using Editor.Domain.EditorDB;
 using Editor.Domain.EditorUser;
 using Editor.Domain.Setting;
+using Editor.Domain.SQL.Model;
+using Privonex.MainSDK;
+using Pro.Common;
 using Xunit;
 
 namespace Tests.Editor
@@ -70,6 +76,36 @@ namespace Tests.Editor
             List<MUser> users = BUser.GetList();
             Assert.Equal(new[] { "甲账户", "乙账户" }, users.Select(u => u.AccountName));
             Assert.Equal((1001L, "a", "代理"), (users[0].ID, users[0].LoginName, users[0].AgentName));
+        }
+
+        [Fact]
+        public void SampleData_PlatformAccounts_WithNamedTemplates_AndKeywordsRankedInTheirRegion()
+        {
+            TempDb.New();
+            Directory.CreateDirectory(SqliteDal.DataFolder);
+            foreach (string file in Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "EditorData")))
+                File.Copy(file, Path.Combine(SqliteDal.DataFolder, Path.GetFileName(file)));
+            PlatformSdk.DataFolder = Path.Combine(AppContext.BaseDirectory, "platform");
+            var regions = new Dictionary<long, string> { [1001] = "广东 深圳", [1002] = "北京 北京" };
+            Assert.Equal(regions.Keys, BUser.GetList().Select(u => u.ID));
+            foreach (long id in regions.Keys)
+            {
+                Assert.Contains(PlatformSdk.GetAccountList(), a => a.AccID == id);
+                var key = new DBKey { DBType = EDBType.EditorDB, Key = id.ToString() };
+                var items = BEditorDB<MAndroid>.GetList(key, (List<SqlWhere>)null).Cast<TemplateBase>().Concat(BEditorDB<MHighlight>.GetList(key, (List<SqlWhere>)null)).ToList();
+                Assert.Equal(4, items.Count);
+                Assert.Equal(2, BPlan.GetList(key, items.Select(i => i.PlanUUID).ToList()).Count(p => !string.IsNullOrEmpty(p.Name)));
+                Assert.Equal(2, BGroup.GetList(key, items.Select(i => i.GroupUUID).ToList()).Count(g => !string.IsNullOrEmpty(g.Name)));
+                var ignored = MyJson.Deserialize<List<string>>(PlatformSdk.GetRankHostIgnoreds());
+                var ranks = SqliteDal.Select<MKeyword>(key, null).Select(k => new MKeywordRank { DBkey = key, KeywordUuId = k.UUID, Word = k.Word, VisitUrl = k.VisitUrl, Region = regions[id] }).ToList();
+                foreach (MKeywordRank rank in ranks)
+                {
+                    KeywordRankProvider.Modify(rank, ignored);
+                    rank.IdeaUrls.Add(UrlAdValidation.GetHostUrl(rank.VisitUrl, rank.IsSecoundURL));
+                }
+                KeywordRankProvider.CheckKeyWordRankPC(ranks);
+                Assert.All(SqliteDal.Select<MKeyword>(key, null), k => Assert.NotEqual("0", k.Rank));
+            }
         }
 
         [Fact]

@@ -12,12 +12,13 @@ using Editor.BLL.EditorDB;
 using Editor.BLL.SoloAssistantBLL;
 using Editor.Domain.Common;
 using Editor.Domain.EditorDB;
+using Editor.Domain.SQL.Model;
 
 namespace Editor.Application.Center
 {
     /// <summary>
     /// Fills a center list grid with the current account's items of one template table; the grid's
-    /// columns bind the row's fields by name (PName: the plan's name).
+    /// columns bind the row's fields by name (PName, GroupName: the plan's and the group's names).
     /// </summary>
     public class CenterListHelper<M> where M : TemplateBase, new()
     {
@@ -56,17 +57,20 @@ namespace Editor.Application.Center
             InvokeHelper.InvokeOnCheck(_grid, () => { _grid.ItemsSource = null; _busy.Visibility = Visibility.Collapsed; });
         }
 
-        /// <summary>The items of the account with their plan names.</summary>
+        /// <summary>The items of the account with their plan and group names.</summary>
         public static DataTable ToLoadRows(DBKey aKey)
         {
-            List<M> items = BEditorDB<M>.GetList(aKey, null);
+            List<M> items = BEditorDB<M>.GetList(aKey, (List<SqlWhere>)null);
             Dictionary<long, string> plans = BPlan.GetList(aKey, items.Select(i => i.PlanUUID).Distinct().ToList())
                 .GroupBy(p => p.UUID).ToDictionary(g => g.Key, g => g.First().Name);
+            Dictionary<long, string> groups = BGroup.GetList(aKey, items.Select(i => i.GroupUUID).Distinct().ToList())
+                .GroupBy(g => g.UUID).ToDictionary(g => g.Key, g => g.First().Name);
             DataTable table = ModelTable.ToTable(items, RowColumns);
             for (int i = 0; i < items.Count; i++)
             {
                 string name;
                 if (plans.TryGetValue(items[i].PlanUUID, out name)) table.Rows[i]["PName"] = name;
+                if (groups.TryGetValue(items[i].GroupUUID, out name)) table.Rows[i]["GroupName"] = name;
             }
             return table;
         }

@@ -109,9 +109,9 @@ namespace Editor.Application.MainWindow
                 int tmpPara = 0;
 
                 UploadSetting uploadSet = new UploadSetting();
-                // Boxes are read as they stand. Values only pass through the range clamp on
-                // LostFocus, so text still being typed when SaveConfig runs is saved unclamped,
-                // apart from what MyConvert.ToInt does.
+                // Boxes are read as they stand. Values pass through the range clamp on LostFocus;
+                // the window's save button takes the focus first, so the box being typed in is
+                // clamped before it is read.
                 tmpPara = MyConvert.ToInt(TextBox_API.Text);
                 uploadSet.APICount = tmpPara;
 
@@ -404,28 +404,28 @@ namespace Editor.Application.MainWindow
                             break;
                         }
 
-                    case "TextBox_TemplateUpdate":
+                    case "TextBox_IdeaPriceRange":
                         {
                             if (tmpPara < 1)
                             {
                                 tmpPara = 1;
                             }
-                            if (tmpPara > 3000)
+                            if (tmpPara > 15)
                             {
-                                tmpPara = 3000;
+                                tmpPara = 15;
                             }
                             break;
                         }
 
-                    case "TextBox_TemplateDelete":
+                    case "TextBox_IgnoreValidate":
                         {
                             if (tmpPara < 1)
                             {
                                 tmpPara = 1;
                             }
-                            if (tmpPara > 3000)
+                            if (tmpPara > 5)
                             {
-                                tmpPara = 3000;
+                                tmpPara = 5;
                             }
                             break;
                         }
@@ -433,7 +433,7 @@ namespace Editor.Application.MainWindow
 
                 // Every box bound here is rewritten as a plain integer, so any text
                 // MyConvert.ToInt turns into 0 ends up as the lower bound. Boxes with no case
-                // above are only normalised by
+                // below, such as the two template update and delete boxes, are only normalised by
                 // MyConvert.ToInt and keep whatever number that yields.
                 textbox.Text = tmpPara.ToString();
             }

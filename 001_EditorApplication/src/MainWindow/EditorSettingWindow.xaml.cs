@@ -17,6 +17,8 @@ namespace Editor.Application.MainWindow
         {
             try
             {
+                // Enter saves without leaving the box: taking the focus runs its LostFocus clamp first.
+                Button_Save.Focus();
                 Setting.SaveConfig();
                 DialogResult = true;
             }
