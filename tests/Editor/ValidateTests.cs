@@ -51,6 +51,15 @@ namespace Tests.Editor
         }
 
         [Fact]
+        public void ACheckThatThrows_RefusesTheItem()
+        {
+            DBKey key = TempDb.New();
+            Assert.True(SeniorIosValidate.Validate(key, (MSeniorIos)null).IsError);
+            Assert.True(SeniorImgLinkValidate.Validate(key, (MSeniorImgLink)null).IsError);
+            Assert.True(PhoneValidate.Validate(key, (MPhone)null).IsError);
+        }
+
+        [Fact]
         public void IgnoreValidate_LetsEveryItemPass()
         {
             DBKey key = TempDb.New();
@@ -122,6 +131,13 @@ namespace Tests.Editor
             var r = SeniorImgLinkValidate.Validate(key, "{地域}北京鲜花{地域}当天送达", JW_SeniorImgLink.Title_Field);
             Assert.Equal(CommonValidate.RegionWildValid("{地域}{地域}").Message, r.Message);
             Assert.True(SeniorImgLinkValidate.Validate(key, "鲜花速递当天送达全城{配送", JW_SeniorImgLink.DescText_Field).IsError);
+            // The whole-item checks refuse what the field checks refuse.
+            var s = SeniorIos(); s.Title = "{地域}北京鲜花{地域}当天送达";
+            Assert.Equal(r.Message, SeniorIosValidate.Validate(key, s).Message);
+            var l = ImgLink(); l.Title = s.Title;
+            Assert.Equal(r.Message, SeniorImgLinkValidate.Validate(key, l).Message);
+            l = ImgLink(); l.DescText = "鲜花速递当天送达全城{配送";
+            Assert.True(SeniorImgLinkValidate.Validate(key, l).IsError);
         }
     }
 }

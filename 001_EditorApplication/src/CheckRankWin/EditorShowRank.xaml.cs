@@ -846,7 +846,7 @@ namespace Editor.Application.CheckRankWin
                             PlanUUID = aitem.PlanUUID,
                             KeywordUuId = aitem.UUID,
                             Region = region,
-                            RegionCode = ComboBox_RegionCity.SelectedValue.ToLong(),
+                            RegionCode = (isPlan ? ComboBox_RegionCity : ComboBox_RegionCityAll).SelectedValue.ToLong(),
                             AccountId = dbkey.Key.ToInt(),
                             Word = aitem.Word,
                             GroupId = aitem.GroupID,

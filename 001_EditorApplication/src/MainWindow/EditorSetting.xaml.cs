@@ -151,8 +151,8 @@ namespace Editor.Application.MainWindow
                 uploadSet.TemplateDeleteCount = tmpPara;
 
                 // The new upload setting replaces OnlineConfig.Upload before it is persisted. If
-                // SaveUploadSetting throws, the in-memory values are already changed and the
-                // editor config part below is not saved.
+                // SaveUploadSetting throws, the in-memory values are already changed, the
+                // editor config part below is not saved and the error goes to the caller.
                 OnlineConfig.Upload = uploadSet;
                 EditorSettingManager.SaveUploadSetting(uploadSet);
 
@@ -184,6 +184,8 @@ namespace Editor.Application.MainWindow
             catch (Exception ex)
             {
                 Log.Print.Error("保存设置失败！", ex);
+                // The window that called the save is told, and stays open.
+                throw;
             }
         }
 
@@ -404,6 +406,17 @@ namespace Editor.Application.MainWindow
                             break;
                         }
 
+                    // The template update and delete boxes only need a positive count.
+                    case "TextBox_TemplateUpdate":
+                    case "TextBox_TemplateDelete":
+                        {
+                            if (tmpPara < 1)
+                            {
+                                tmpPara = 1;
+                            }
+                            break;
+                        }
+
                     case "TextBox_IdeaPriceRange":
                         {
                             if (tmpPara < 1)
@@ -432,9 +445,7 @@ namespace Editor.Application.MainWindow
                 }
 
                 // Every box bound here is rewritten as a plain integer, so any text
-                // MyConvert.ToInt turns into 0 ends up as the lower bound. Boxes with no case
-                // below, such as the two template update and delete boxes, are only normalised by
-                // MyConvert.ToInt and keep whatever number that yields.
+                // MyConvert.ToInt turns into 0 ends up as the lower bound.
                 textbox.Text = tmpPara.ToString();
             }
             catch (Exception ex)

@@ -25,6 +25,7 @@ namespace Editor.Application.MainWindow
             catch (Exception ex)
             {
                 Log.Print.Error("保存设置失败！", ex);
+                MessageDialog.Show("保存设置失败！", "设置");
             }
         }
     }

@@ -82,11 +82,7 @@ namespace Editor.Domain.CommEnum
         [AttachBinderData("启用")]
         enable = 0,
         [AttachBinderData("暂停")]
-        Start = pause,
-        [AttachBinderData("暂停")]
         PauseAll = pause,
-        [AttachBinderData("暂停")]
-        NotPaused = pause,
         [AttachBinderData("暂停")]
         EPause = pause
     }
@@ -523,8 +519,6 @@ namespace Editor.Domain.CommEnum
         Group_PlanPause = 0x12d,
         [AttachBinderData("启用")]
         Group_Effective = 0x12e,
-        [AttachBinderData("启用")]
-        NoOnline = Group_Effective,
         [AttachBinderData("启用")]
         Effective = Group_Effective,
         [AttachBinderData("启用")]

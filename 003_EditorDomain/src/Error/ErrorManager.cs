@@ -59,6 +59,12 @@ namespace Editor.Domain.Error
             return new ValidResult { IsError = false, Message = string.Empty };
         }
 
+        /// <summary>A check that throws does not pass: the item is refused with the error's message.</summary>
+        public static ValidResult GetValidationResult(System.Exception ex)
+        {
+            return new ValidResult { IsError = true, Message = "校验出错：" + ex.Message };
+        }
+
         public static ValidResult GetValidationResult(int code)
         {
             return new ValidResult { IsError = true, Message = Messages.TryGetValue(code, out string msg) ? msg : "校验未通过（" + code + "）" };

@@ -72,14 +72,15 @@ namespace Report.MainReport.Command
                 else
                     filter = null;
 
-                // Exceptions from the lookup or from the callback are swallowed, so the caller
-                // gets no result and no log entry.
+                // Exceptions from the lookup or from the callback are logged, and the caller
+                // gets no result.
                 List<MReportFile> tLstFile = BReportClient.BReportFile.GetReportFile(aKey, filter);
                 if (null != SearchCallBack)
                     SearchCallBack(tLstFile, filter);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                ReportLog.Report.Print.Error("查找报表文件异常：" + ex);
             }
         }
 
@@ -131,6 +132,7 @@ namespace Report.MainReport.Command
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static void DownLoadOnlineReport(TaskCommand b, params object[] param)
         {
+            bool result = true;
             try
             {
                 // param[1] and param[2] are unboxed directly, so they must be bools. A missing or
@@ -157,13 +159,14 @@ namespace Report.MainReport.Command
             catch (Exception ex)
             {
                 ReportLog.Report.Print.Error("下载在线报表出现异常!" + ex);
+                result = false;
             }
             finally
             {
                 // Complate runs even when the filter is missing or a download throws, so the
-                // progress dialog always closes. It is always reported as success, with whatever
-                // b.Data holds, possibly null.
-                b.Complate(true, b.Data);
+                // progress dialog always closes. A download that threw is reported as failed,
+                // with whatever b.Data holds, possibly null.
+                b.Complate(result, b.Data);
             }
         }
 
@@ -330,6 +333,7 @@ namespace Report.MainReport.Command
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static void DownLoadBaseReport(TaskCommand b, params object[] param)
         {
+            bool result = true;
             try
             {
                 // A filter of another type becomes null here, and the method skips the download
@@ -343,12 +347,13 @@ namespace Report.MainReport.Command
             catch (Exception ex)
             {
                 ReportLog.Report.Print.Error("下载报表异常!" + ex);
+                result = false;
             }
             finally
             {
-                // As with the online download, completion is always reported as success, so the
-                // caller's CompleteEvent cannot tell a failed or skipped download from a good one.
-                b.Complate(true, b.Data);
+                // As with the online download, a download that threw is reported as failed; a
+                // skipped one still completes as success.
+                b.Complate(result, b.Data);
             }
 
         }
@@ -1425,6 +1430,7 @@ namespace Report.MainReport.Command
         private static void MinReportRefresh(TaskCommand b, params object[] param)
         {
             List<MAccountRpt> _RptList = new List<MAccountRpt>();
+            bool result = true;
 
             try
             {
@@ -1439,12 +1445,13 @@ namespace Report.MainReport.Command
             catch (Exception ex)
             {
                 MyLog.Log.Print.Error(ex);
+                result = false;
             }
             finally
             {
-                // The result list always goes to CompleteEvent as success. It is empty when the
-                // dates are missing or the download throws.
-                b.Complate(true, _RptList);
+                // The result list always goes to CompleteEvent, as a failure when the download
+                // throws. It is empty when the dates are missing or the download throws.
+                b.Complate(result, _RptList);
             }
         }
 

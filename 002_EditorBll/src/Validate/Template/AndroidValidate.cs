@@ -92,8 +92,9 @@ namespace Editor.Bll.Validate.Template
             }
             catch (Exception e)
             {
-                // An exception is only logged and the item then passes via the result below.
+                // An exception is logged and the item does not pass.
                 LoggerManager.Instance().Print.Error("AndroidValidate.Validate.Exception:" + e);
+                return ErrorManager.GetValidationResult(e);
             }
 
             return ErrorManager.GetValidationResult();
@@ -201,8 +202,9 @@ namespace Editor.Bll.Validate.Template
             }
             catch (Exception e)
             {
-                // The field passes after an exception is logged.
+                // The field does not pass after an exception is logged.
                 LoggerManager.Instance().Print.Error("AndroidValidate.Validate(aKey, aData, aField).Exception:" + e);
+                return ErrorManager.GetValidationResult(e);
             }
 
             return ErrorManager.GetValidationResult();

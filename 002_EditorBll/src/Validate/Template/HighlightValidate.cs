@@ -39,8 +39,9 @@ namespace Editor.Bll.Validate.Template
             }
             catch (Exception e)
             {
-                // An exception here is logged and the item passes.
+                // An exception here is logged and the item does not pass.
                 LoggerManager.Instance().Print.Error("HighlightValidate.Validate.Exception:" + e);
+                return ErrorManager.GetValidationResult(e);
             }
 
             return ErrorManager.GetValidationResult();
@@ -81,8 +82,9 @@ namespace Editor.Bll.Validate.Template
             }
             catch (Exception e)
             {
-                // Logged exceptions fall through to the success result.
+                // A logged exception fails the field.
                 LoggerManager.Instance().Print.Error("HighlightValidate.Validate(aKey, aData, aField).Exception:" + e);
+                return ErrorManager.GetValidationResult(e);
             }
 
             return ErrorManager.GetValidationResult();

@@ -65,8 +65,9 @@ namespace Editor.Bll.Validate.Template
             }
             catch (Exception e)
             {
-                // An exception is only logged; the item then passes.
+                // An exception is logged and the item does not pass.
                 LoggerManager.Instance().Print.Error("IosValidate.Validate.Exception:" + e);
+                return ErrorManager.GetValidationResult(e);
             }
 
             return ErrorManager.GetValidationResult();
@@ -141,8 +142,9 @@ namespace Editor.Bll.Validate.Template
             }
             catch (Exception e)
             {
-                // The field passes after an exception is logged.
+                // The field does not pass after an exception is logged.
                 LoggerManager.Instance().Print.Error("IosValidate.Validate(aKey, aData, aField).Exception:" + e);
+                return ErrorManager.GetValidationResult(e);
             }
 
             return ErrorManager.GetValidationResult();

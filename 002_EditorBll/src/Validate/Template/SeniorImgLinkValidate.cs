@@ -43,6 +43,11 @@ namespace Editor.Bll.Validate.Template {
                 {
                     return ErrorManager.GetValidationResult(9012011);
                 }
+                // Wildcards and the region word are checked as in the per-field path.
+                ValidResult wild = CommonValidate.TitleWildValid(aData.Title);
+                if (wild != null && wild.IsError) return wild;
+                wild = CommonValidate.RegionWildValid(aData.Title);
+                if (wild != null && wild.IsError) return wild;
                 // The length limit applies to the text after three transforms:
                 // GetStringExcludeRegion runs first, then GetStringExcludeBrackets, and
                 // GetPunctuationString gets the result last. Changing this order can change the
@@ -62,6 +67,10 @@ namespace Editor.Bll.Validate.Template {
                 {
                     return ErrorManager.GetValidationResult(9012012);
                 }
+                wild = CommonValidate.DescWildValid(aData.DescText);
+                if (wild != null && wild.IsError) return wild;
+                wild = CommonValidate.RegionWildValid(aData.DescText);
+                if (wild != null && wild.IsError) return wild;
                 length = CommonValidate.GetLength(MyTools.GetPunctuationString(MyTools.GetStringExcludeBrackets(MyTools.GetStringExcludeRegion(aData.DescText))));
                 if (length > 136 || length < 16)
                 {
@@ -196,6 +205,7 @@ namespace Editor.Bll.Validate.Template {
             catch (Exception ex)
             {
                 AppManager.CurrentLogger.Print.Error("SeniorImgLinkValidate.Validate.Exc:" + ex);
+                return ErrorManager.GetValidationResult(ex);
             }
             return ErrorManager.GetValidationResult();
         }
@@ -234,9 +244,7 @@ namespace Editor.Bll.Validate.Template {
                                 return ErrorManager.GetValidationResult(9012011);
                             }
                             // The per-field path also runs TitleWildValid and RegionWildValid on
-                            // the raw text before the length test. The save check does not call
-                            // these, so a non-error result here is stricter than passing
-                            // Validate(aKey, aData).
+                            // the raw text before the length test, as the save check does.
                             ValidResult result2 = CommonValidate.TitleWildValid(stringExcludeRegion);
                             // Either helper may return null. A null result is treated as no error,
                             // so only a non-null result with IsError set stops the check.
@@ -270,7 +278,7 @@ namespace Editor.Bll.Validate.Template {
                                 return ErrorManager.GetValidationResult(9012012);
                             }
                             // The description gets the same extra checks, DescWildValid and
-                            // RegionWildValid, which the save check does not run.
+                            // RegionWildValid, which the save check runs too.
                             ValidResult result2 = CommonValidate.DescWildValid(stringExcludeRegion);
                             if ((result2 != null) && result2.IsError)
                             {
@@ -428,6 +436,7 @@ namespace Editor.Bll.Validate.Template {
             catch (Exception exception)
             {
                 AppManager.CurrentLogger.Print.Error("SeniorImgLinkValidate.Validate.Exc:" + exception);
+                return ErrorManager.GetValidationResult(exception);
             }
             return ErrorManager.GetValidationResult();
         }

@@ -41,6 +41,12 @@ namespace Editor.Bll.Validate.Template
                 }
                 else
                 {
+                    //通配词
+                    var titleResult = CommonValidate.TitleWildValid(aData.Title);
+                    if (titleResult != null && titleResult.IsError) return titleResult;
+                    //地域词
+                    var regionResult = CommonValidate.RegionWildValid(aData.Title);
+                    if (regionResult != null && regionResult.IsError) return regionResult;
                     //去普通标点/[]括号/地域词
                     int len = CommonValidate.GetLength(MyTools.GetPunctuationString(MyTools.GetStringExcludeBrackets(MyTools.GetStringExcludeRegion(aData.Title))));
                     // The 16 to 32 range is measured after region words, [] brackets and ordinary
@@ -146,9 +152,9 @@ namespace Editor.Bll.Validate.Template
             }
             catch (Exception e)
             {
-                // An exception is only logged; control then falls through to the success result
-                // below, so a failing check lets the item pass.
+                // An exception is logged and the item does not pass.
                 LoggerManager.Instance().Print.Error("SeniorIosValidate.Validate.Exception:" + e);
+                return ErrorManager.GetValidationResult(e);
             }
 
             // An empty result means the item passed.
@@ -311,8 +317,9 @@ namespace Editor.Bll.Validate.Template
             }
             catch (Exception e)
             {
-                // As in the whole-item check, an exception is logged and the field passes.
+                // As in the whole-item check, an exception is logged and the field does not pass.
                 LoggerManager.Instance().Print.Error("SeniorIosValidate.Validate(aKey, aData, aField).Exception:" + e);
+                return ErrorManager.GetValidationResult(e);
             }
 
             return ErrorManager.GetValidationResult();

@@ -34,6 +34,7 @@ namespace Editor.Bll.Validate.Template
             catch (Exception ex)
             {
                 AppManager.CurrentLogger.Print.Error(typeof(M).Name + "Validate.Validate.Exc:" + ex);
+                return ErrorManager.GetValidationResult(ex);
             }
             return ErrorManager.GetValidationResult();
         }
@@ -53,11 +54,11 @@ namespace Editor.Bll.Validate.Template
             if (aName.StartsWith("Subpath") || aName.StartsWith("H1"))
                 return Code(empty, 9012066) ?? Code(len > 16, 9012064);
             if (aName == "Title")
-                return Code(empty, 9012011) ?? Code(adLen > 32 || adLen < 16, 9012060);
+                return Code(empty, 9012011) ?? Wild(CommonValidate.TitleWildValid(aValue)) ?? Wild(CommonValidate.RegionWildValid(aValue)) ?? Code(adLen > 32 || adLen < 16, 9012060);
             if (aName == "AppdescText")
                 return Code(len < 16 || len > 50, 9012032);
             if (aName.Contains("Desc"))
-                return Code(empty, 9012012) ?? Code(adLen > 136 || adLen < 16, 9012061);
+                return Code(empty, 9012012) ?? Wild(CommonValidate.DescWildValid(aValue)) ?? Wild(CommonValidate.RegionWildValid(aValue)) ?? Code(adLen > 136 || adLen < 16, 9012061);
             if (aName.StartsWith("Appname"))
                 return Code(empty, 9012030) ?? Code(len > 24, 9012031);
             if (aName.StartsWith("IosdownloadUrl"))
@@ -69,6 +70,11 @@ namespace Editor.Bll.Validate.Template
             if (aName == "TelPhone" && empty)
                 return new ValidResult { IsError = true, Message = "推广电话不能为空" };
             return null;
+        }
+
+        private static ValidResult Wild(ValidResult aResult)
+        {
+            return aResult != null && aResult.IsError ? aResult : null;
         }
 
         private static ValidResult Code(bool aFailed, int aCode)

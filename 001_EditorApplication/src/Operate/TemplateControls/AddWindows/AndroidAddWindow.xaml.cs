@@ -117,11 +117,11 @@ namespace Editor.Application.Operate.TemplateControls.AddWindows
                 }
                 else if (this.radioButton_Effective.IsChecked == true)//查找别激活
                 {
-                    searchTask.Search[TreeViewSearchType.Online] = EOnlineStatus.NoOnline;
+                    searchTask.Search[TreeViewSearchType.Online] = EOnlineStatus.Effective;
                 }
                 else if (this.radioButton_Pause.IsChecked == true)//查找暂停
                 {
-                    searchTask.Search[TreeViewSearchType.Pause] = EPause.Start;
+                    searchTask.Search[TreeViewSearchType.Pause] = EPause.pause;
                 }
                 //加载
                 _TreeHelper.ToSearch(searchTask);
@@ -238,7 +238,7 @@ namespace Editor.Application.Operate.TemplateControls.AddWindows
 
         /// <summary>
         /// Runs defaults first, then the repeat and backup updates, which see the defaulted values.
-        /// A failure is logged and the model is still returned, possibly only partly updated.
+        /// A failure is logged and thrown on, so the save stops and nothing is added.
         /// </summary>
         MAndroid _Save(DBKey aKey,MAndroid data)
         {
@@ -251,6 +251,7 @@ namespace Editor.Application.Operate.TemplateControls.AddWindows
             catch (Exception ex)
             {
                 LogHelper.GetLogger().Print.Error(ex);
+                throw;
             }
             return data;
         }

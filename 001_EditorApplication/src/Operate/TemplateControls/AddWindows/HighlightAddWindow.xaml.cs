@@ -111,11 +111,11 @@ namespace Editor.Application.Operate.TemplateControls.AddWindows
                 }
                 else if (this.radioButton_Effective.IsChecked == true)//查找已激活
                 {
-                    searchTask.Search[TreeViewSearchType.Online] = EOnlineStatus.NoOnline;
+                    searchTask.Search[TreeViewSearchType.Online] = EOnlineStatus.Effective;
                 }
                 else if (this.radioButton_Pause.IsChecked == true)//查找暂停
                 {
-                    searchTask.Search[TreeViewSearchType.Pause] = EPause.Start;
+                    searchTask.Search[TreeViewSearchType.Pause] = EPause.pause;
                 }
                 //加载
                 _TreeHelper.ToSearch(searchTask);
@@ -230,7 +230,7 @@ namespace Editor.Application.Operate.TemplateControls.AddWindows
 
         /// <summary>
         /// Runs defaults first, then the repeat and backup updates, which see the defaulted values.
-        /// A failure is logged and the model is still returned, possibly only partly updated.
+        /// A failure is logged and thrown on, so the save stops and nothing is added.
         /// </summary>
         MHighlight _Save(DBKey aKey, MHighlight data)
         {
@@ -243,6 +243,7 @@ namespace Editor.Application.Operate.TemplateControls.AddWindows
             catch (Exception ex)
             {
                 LogHelper.GetLogger().Print.Error(ex);
+                throw;
             }
             return data;
         }

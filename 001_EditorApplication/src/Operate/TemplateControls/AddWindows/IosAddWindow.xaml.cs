@@ -213,9 +213,10 @@ namespace Editor.Application.Operate.TemplateControls.AddWindows
             }
             catch (Exception ex)
             {
-                // A failure in any step is only logged, and the partly prepared model is still
-                // returned and saved.
+                // A failure in any step is logged and thrown on, so the save stops and the
+                // partly prepared model is not added.
                 Disk.Common.PubLogger.GetInstance().Print.Error(ex);
+                throw;
             }
             return aNewData;
         }

@@ -200,8 +200,8 @@ namespace Editor.Application.Operate.TemplateControls.AddWindows
 
         /// <summary>
         /// Applies defaults, then the repeat and backup fields, in that order, to the model passed
-        /// in and returns that same instance. If a step throws, the error is logged and the partly
-        /// updated model is still returned and sent.
+        /// in and returns that same instance. If a step throws, the error is logged and thrown on,
+        /// so the partly updated model is not sent.
         /// </summary>
         MSeniorAndroidMulti New(DBKey aKey, MSeniorAndroidMulti addModel)
         {
@@ -214,6 +214,7 @@ namespace Editor.Application.Operate.TemplateControls.AddWindows
             catch (Exception ex)
             {
                 LogService.Instance.Print.Error(ex);
+                throw;
             }
             return addModel;
         }

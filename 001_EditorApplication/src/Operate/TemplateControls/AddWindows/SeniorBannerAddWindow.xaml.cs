@@ -234,8 +234,8 @@ namespace Editor.Application.Operate.TemplateControls.AddWindows
         }
 
         /// <summary>
-        /// The model is changed in place and returned; if one step throws, later steps are skipped
-        /// and the partly prepared model is still returned and added.
+        /// The model is changed in place and returned; if one step throws, the error is logged and
+        /// thrown on, so the partly prepared model is not added.
         /// </summary>
         private MSeniorBanner PrepareDataModel(DBKey a, MSeniorBanner aSeniorBanner)
         {
@@ -253,6 +253,7 @@ namespace Editor.Application.Operate.TemplateControls.AddWindows
             catch (Exception ex)
             {
                 MyLogger.Print.Error(ex);
+                throw;
             }
 
             return aSeniorBanner;

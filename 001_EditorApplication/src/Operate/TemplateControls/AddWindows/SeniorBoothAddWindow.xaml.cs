@@ -242,6 +242,7 @@ namespace Editor.Application.Operate.TemplateControls.AddWindows
             catch (Exception ex)
             {
                 DataProvider.Default.Print.Error(ex);
+                throw;
             }
 
             return mDataModel;

@@ -239,6 +239,7 @@ namespace Editor.Application.Operate.TemplateControls.AddWindows
             catch (Exception ex)
             {
                 DataProvider.Default.Print.Error(ex);
+                throw;
             }
 
             return mDataModel;

@@ -230,6 +230,7 @@ namespace Editor.Application.Operate.TemplateControls.AddWindows
             catch (Exception ex)
             {
                 LogPrintCacheUtms.GetPrint().Print.Error(ex);
+                throw;
             }
             return model;
         }

@@ -240,6 +240,7 @@ namespace Editor.Application.Operate.TemplateControls.AddWindows
             catch (Exception ex)
             {
                 LogPrintCacheUtms.GetPrint().Print.Error(ex);
+                throw;
             }
             return model;
         }

@@ -233,8 +233,9 @@ namespace Editor.Application.Operate.TemplateControls.AddWindows
             catch (Exception Exception)
             {
                 MainSdk.Instance.Print.Error(Exception);
+                throw;
             }
-            // If a step fails, the partly updated model is still returned and added.
+            // A failed step is thrown on above, so a partly updated model is never added.
             return aModel;
         }
     }

@@ -110,7 +110,7 @@ namespace Editor.Application.Operate.TemplateControls.AddWindows
                 }
                 else if (radioButton_Pause.IsChecked == true)
                 {
-                    task.Search[TreeViewSearchType.Pause] = EPause.NotPaused;
+                    task.Search[TreeViewSearchType.Pause] = EPause.pause;
                 }
 
                 Helper.ToSearch(task);
@@ -243,8 +243,8 @@ namespace Editor.Application.Operate.TemplateControls.AddWindows
             try
             {
                 // The steps run in this order: defaults first, then the duplicate update, then the
-                // backup copy. If any step throws, the error is logged and the model is returned
-                // as far as it got, so the add still goes ahead.
+                // backup copy. If any step throws, the error is logged and thrown on, so the add
+                // does not go ahead.
                 BSeniorIos.SetAddDefault(key, aData);
                 BSeniorIos.UpdateRepeat(aData);
                 BSeniorIos.UpdateBak(aData);
@@ -252,6 +252,7 @@ namespace Editor.Application.Operate.TemplateControls.AddWindows
             catch (Exception ex)
             {
                 LogHelper.Print.Error(ex);
+                throw;
             }
 
             return aData;
